@@ -1,0 +1,72 @@
+using System.Collections.Generic;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Media;
+using TestGame01.animations;
+using TestGame01.lexicon;
+namespace TestGame01.objects
+{
+	//Overlay für das Lexikon für die Rückkehr zum Kochbuch und für die Umstellungen wie Geräuschabstellung etc.
+	internal class LexiconOverlay : Stage
+	{
+		CloseLexiconButton _backButton;
+		internal CloseLexiconButton BackButton { get { return _backButton; } set { _backButton = value; } }
+		/// <summary>
+		/// Rebuilds the whole overlay on each call, so earlier buttons and animations are dropped.
+		/// </summary>
+		public void initialize(Game1 parentGame)
+		{
+			_drawable2Ds = new List<Object2D>();
+			_animations = new List<Animation2D>();
+			a = parentGame;
+			// Positions are relative to screen centre for a 1024 by 600 frame area.
+			_backButton = new CloseLexiconButton(a.Content.Load<Texture2D>("decoration/menu/exit"), a.GraphicsDevice.Adapter.CurrentDisplayMode.Width/2 - 512, a.GraphicsDevice.Adapter.CurrentDisplayMode.Height/2 - 300 ,a );
+			_backButton.RotationCenterX = 0;
+			_backButton.RotationCenterY = 0;
+			_backButton.Clickable = true;
+			Object2D b;
+			if (a.SoundMuted)
+			{
+				b = new SoundButton(a.Content.Load<Texture2D>("decoration/menu/mute"), a.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 513, a.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 + 302, parentGame);
+			}
+			else
+			{
+				b = new SoundButton(a.Content.Load<Texture2D>("decoration/menu/sound"), a.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 513, a.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 + 302, parentGame);
+			}
+            if (parentGame.SoundMuted)
+            {
+				b.FrontTexture = a.Content.Load<Texture2D>("decoration/menu/mute");
+			}
+			b.RotationCenterX = 0;
+			// Origin at the bottom-left corner, so the button grows upward from its screen
+			// position.
+			b.RotationCenterY = 85;
+			_drawable2Ds.Add(b);
+			b.Clickable = true;
+
+			//Reihenfolge: hinten zu vorne
+			_drawable2Ds.Add(_backButton);
+
+			Object2D fr1 = new Object2D(a.Content.Load<Texture2D>("decoration/frame"), GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2 -1, GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2);
+			_drawable2Ds.Add(fr1);
+            fr1.LayerDepth = 1f;
+			// Active from the start, so this escape route back to the kitchen applies while the
+			// overlay is on a layer.
+			EscapeToKitchen fr1Animation = new EscapeToKitchen(fr1, a, 0);
+			fr1Animation.Active = true;
+			_animations.Add(fr1Animation);
+
+			// An invisible carrier object lets PauseGame run as an animation of this stage.
+			Object2D pauseObj = new Object2D(parentGame.Content.Load<Texture2D>("decoration/invisible"), 0, 0);
+            _drawable2Ds.Add(pauseObj);
+            PauseGame pStart = new PauseGame(pauseObj, this);
+            _animations.Add(pStart);
+            pStart.Active = true;
+
+        }
+	}
+}
