@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -37,9 +36,9 @@ namespace TestGame01
         identification_screen.ID_Screen id_screen = new identification_screen.ID_Screen();
         kitchen.Kitchen kitchen = new kitchen.Kitchen();
         lexicon.Lexicon lexicon = new lexicon.Lexicon();
-        wimmelbild.Wimmelbild wimmelbild = new wimmelbild.Wimmelbild();
+        wimmelbild.Wimmelbild wimmelbild;
         fridgegame.Fridgegame fridge = new fridgegame.Fridgegame();
-        memory.Memory memory = new memory.Memory();
+        memory.Memory memory;
         objects.MenuOverlay menu = new MenuOverlay();
         objects.LexiconOverlay lexiconmenu = new LexiconOverlay();
         //Menü, welches mit dem Kochbuch des Lexikons genutzt wird. 

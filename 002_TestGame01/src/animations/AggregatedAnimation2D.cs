@@ -1,4 +1,3 @@
-using TestGame01.core;
 namespace TestGame01.animations
 {
     /// <summary>

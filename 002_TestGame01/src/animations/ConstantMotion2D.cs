@@ -1,4 +1,3 @@
-using TestGame01.core;
 using TestGame01.objects;
 
 namespace TestGame01.animations

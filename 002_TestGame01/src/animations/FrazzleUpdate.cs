@@ -1,4 +1,3 @@
-using TestGame01.core;
 using TestGame01.fridgegame;
 using TestGame01.objects;
 

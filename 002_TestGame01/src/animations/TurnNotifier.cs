@@ -1,5 +1,4 @@
 using Microsoft.Xna.Framework.Audio;
-using TestGame01.core;
 using TestGame01.objects;
 
 namespace TestGame01.animations

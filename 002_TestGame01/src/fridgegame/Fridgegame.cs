@@ -171,7 +171,7 @@ namespace TestGame01.fridgegame
             _animations = new List<Animation2D>();
             _threadedFrazzles = new List<ThreadedFrazzle>();
 
-            ParentGame = parent;
+            _parentGame = parent;
             // The difficulty has to be stored before createRandomFrazzles, because the number of
             // ingredients kept depends on it.
             _difficulty = difficulty;
@@ -305,12 +305,12 @@ namespace TestGame01.fridgegame
                 if (ParentGame.CurrentUser.Game3 < 1)
                 {
                     _diff2.Clickable = false;
-                    _diff2.Tone = new Color(0, 0, 0, _diff2.Tone.A);
+                    _diff2.Tone = new Color(0, 0, 0, (int)_diff2.Tone.A);
                 }
                 if (ParentGame.CurrentUser.Game3 < 2)
                 {
                     _diff3.Clickable = false;
-                    _diff3.Tone = new Color(0, 0, 0, _diff3.Tone.A);
+                    _diff3.Tone = new Color(0, 0, 0, (int)_diff3.Tone.A);
                 }
             }
             if (_difficulty == 2)
@@ -328,7 +328,7 @@ namespace TestGame01.fridgegame
                 if (ParentGame.CurrentUser.Game3 < 2)
                 {
                     _diff3.Clickable = false;
-                    _diff3.Tone = new Color(0, 0, 0, _diff3.Tone.A);
+                    _diff3.Tone = new Color(0, 0, 0, (int)_diff3.Tone.A);
                 }
             }
             if (_difficulty == 3)

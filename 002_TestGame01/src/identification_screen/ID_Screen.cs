@@ -27,21 +27,21 @@ namespace TestGame01.identification_screen
 
             // The field must be set before any Content or GraphicsDevice access below, which all
             // go through it.
-            this.a =parent;
-            _music = a.Content.Load<Song>("sounds/moonlight");
+            this._parentGame =parent;
+            _music = _parentGame.Content.Load<Song>("sounds/moonlight");
             MediaPlayer.Play(_music);
 
 
             // A placeholder user is installed so CurrentUser is never null while the name is still
             // being typed.
             User newOne = new User("dummy");
-            a.CurrentUser = newOne;
+            _parentGame.CurrentUser = newOne;
            
                        
             // create objects and animations
-            EndButton endGame = new EndButton(a.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("decoration/menu/exit"),
-                                                      a.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2-512,
-                                              a.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2-300, a);
+            EndButton endGame = new EndButton(_parentGame.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("decoration/menu/exit"),
+                                                      _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2-512,
+                                              _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2-300, _parentGame);
             // Rotation centre 0,0 anchors the exit button by its top-left corner, so the offsets
             // -512/-300 put it in the top-left corner of the design area.
             endGame.RotationCenterX = 0.0f;
@@ -50,9 +50,9 @@ namespace TestGame01.identification_screen
             endGame.LayerDepth = 0.999f;
             endGame.Clickable = true;
 
-            SoundButton soundTest = new SoundButton(a.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("decoration/menu/sound"),
-                                                    a.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 -513,
-                                            a.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 +302, a);
+            SoundButton soundTest = new SoundButton(_parentGame.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("decoration/menu/sound"),
+                                                    _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 -513,
+                                            _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 +302, _parentGame);
             soundTest.RotationCenterX = 0.0f;
             // A rotation centre Y of 85 anchors this button near its bottom edge, so the +302
             // offset lines it up with the bottom of the design area.
@@ -65,14 +65,14 @@ namespace TestGame01.identification_screen
 
             // The start button gets this stage rather than the game so it can read NameInput when
             // clicked.
-            StartButtonNewUser start = new StartButtonNewUser(a.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("decoration/startup/add user"), 
+            StartButtonNewUser start = new StartButtonNewUser(_parentGame.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("decoration/startup/add user"), 
             Microsoft.Xna.Framework.Graphics.GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width/2 +300,
                                                         Microsoft.Xna.Framework.Graphics.GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height/2+200, this);
             start.LayerDepth = 0.99f;
             start.Clickable = true;
             _drawable2Ds.Add(start);
 
-            Object2D start2 = new Object2D(a.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("decoration/startup/login"),
+            Object2D start2 = new Object2D(_parentGame.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("decoration/startup/login"),
             Microsoft.Xna.Framework.Graphics.GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2,
             Microsoft.Xna.Framework.Graphics.GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2);
             start2.LayerDepth = 0.95f;
@@ -88,25 +88,25 @@ namespace TestGame01.identification_screen
             _texts2D.Add(nameInput);
 
 
-            Object2D wall = new Object2D(a.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("decoration/main menu/background large"), a.GraphicsDevice.Adapter.CurrentDisplayMode.Width/2+100, a.GraphicsDevice.Adapter.CurrentDisplayMode.Height/2);
+            Object2D wall = new Object2D(_parentGame.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("decoration/main menu/background large"), _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width/2+100, _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height/2);
             _drawable2Ds.Add(wall);
             wall.LayerDepth = 0f;
 
-            Object2D table = new Object2D(a.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("decoration/main menu/table"), a.GraphicsDevice.Adapter.CurrentDisplayMode.Width/2-70, a.GraphicsDevice.Adapter.CurrentDisplayMode.Height/2+134);
+            Object2D table = new Object2D(_parentGame.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("decoration/main menu/table"), _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width/2-70, _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height/2+134);
             _drawable2Ds.Add(table);
             table.LayerDepth = 0.01f;
 
-            Object2D shelves = new Object2D(a.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("decoration/main menu/shelves"), a.GraphicsDevice.Adapter.CurrentDisplayMode.Width/2-290, a.GraphicsDevice.Adapter.CurrentDisplayMode.Height/2-190);
+            Object2D shelves = new Object2D(_parentGame.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("decoration/main menu/shelves"), _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width/2-290, _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height/2-190);
             _drawable2Ds.Add(shelves);
             shelves.LayerDepth = 0.02f;
 
-            Object2D fruits = new Object2D(a.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("decoration/main menu/fruits"), Microsoft.Xna.Framework.Graphics.GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2-200, Microsoft.Xna.Framework.Graphics.GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2 - 15);
+            Object2D fruits = new Object2D(_parentGame.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("decoration/main menu/fruits"), Microsoft.Xna.Framework.Graphics.GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2-200, Microsoft.Xna.Framework.Graphics.GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2 - 15);
             _drawable2Ds.Add(fruits);
 
-            Object2D fridge = new Object2D(a.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("decoration/fridge/fridge_komplett"), Microsoft.Xna.Framework.Graphics.GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2+387, Microsoft.Xna.Framework.Graphics.GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2 -12);
+            Object2D fridge = new Object2D(_parentGame.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("decoration/fridge/fridge_komplett"), Microsoft.Xna.Framework.Graphics.GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2+387, Microsoft.Xna.Framework.Graphics.GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2 -12);
             _drawable2Ds.Add(fridge);
 
-            Object2D lexicon = new Object2D(a.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("decoration/menu/lexikon"), 0,0);
+            Object2D lexicon = new Object2D(_parentGame.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("decoration/menu/lexikon"), 0,0);
             // Setting Width first fixes ScaleX, and copying it to ScaleY keeps the texture's
             // aspect ratio.
             lexicon.Width = 170;
@@ -114,13 +114,13 @@ namespace TestGame01.identification_screen
             // Position is computed after scaling because it uses the scaled Width and Height to
             // pin the lexicon's top-right corner to the design area's top-right corner (+512,
             // -301).
-            lexicon.PosX = a.GraphicsDevice.Adapter.CurrentDisplayMode.Width/2 + 512 -lexicon.Width / 2;
-            lexicon.PosY = a.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 -301 + lexicon.Height / 2;
+            lexicon.PosX = _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width/2 + 512 -lexicon.Width / 2;
+            lexicon.PosY = _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 -301 + lexicon.Height / 2;
 
             lexicon.LayerDepth = 0.94f;
             _drawable2Ds.Add(lexicon);
 
-            Object2D frame = new Object2D(a.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("decoration/frame"), Microsoft.Xna.Framework.Graphics.GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width/2-1, Microsoft.Xna.Framework.Graphics.GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height/2);
+            Object2D frame = new Object2D(_parentGame.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("decoration/frame"), Microsoft.Xna.Framework.Graphics.GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width/2-1, Microsoft.Xna.Framework.Graphics.GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height/2);
             _drawable2Ds.Add(frame);
             // The frame is drawn on top of everything so it covers the edges of the scene.
             frame.LayerDepth = 0.9999f;

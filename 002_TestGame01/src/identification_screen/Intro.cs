@@ -17,20 +17,20 @@ namespace TestGame01.identification_screen
             _drawable2Ds = new List<Object2D>();
             _animations = new List<TestGame01.animations.Animation2D>();
 
-            a = parent;
+            _parentGame = parent;
 
             
-            _backgroundTile = a.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("backgroundTiles/background_intro");
+            _backgroundTile = _parentGame.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("backgroundTiles/background_intro");
 
-            Object2D soon = new Object2D(a.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("decoration/veldadex_color"),
+            Object2D soon = new Object2D(_parentGame.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("decoration/veldadex_color"),
                                                         Microsoft.Xna.Framework.Graphics.GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2,
                         Microsoft.Xna.Framework.Graphics.GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2, 800);
             
             _drawable2Ds.Add(soon);
 
             // Cursor is hidden during the intro.
-            a.CursorVisible = false;
-            Microsoft.Xna.Framework.Media.Song introSong = a.Content.Load<Microsoft.Xna.Framework.Media.Song>("sounds/introsong");
+            _parentGame.CursorVisible = false;
+            Microsoft.Xna.Framework.Media.Song introSong = _parentGame.Content.Load<Microsoft.Xna.Framework.Media.Song>("sounds/introsong");
             Microsoft.Xna.Framework.Media.MediaPlayer.Play(introSong);
             // Alpha starts at 0 so the logo is invisible until the first fade begins.
             soon.Tone = new Color(255, 255, 255, 0);
@@ -41,7 +41,7 @@ namespace TestGame01.identification_screen
             TestGame01.animations.Fade fade2 = new animations.Fade(soon, 60, 140, 0.0f, 1.0f);
             TestGame01.animations.Fade fade1 = new animations.Fade(soon, 280, 100, 1.0f, 0.0f);
             TestGame01.animations.WaitForID_Screen waitForIDs;
-            TestGame01.animations.EscapeIntro exitAni = new TestGame01.animations.EscapeIntro(soon, a, 0);
+            TestGame01.animations.EscapeIntro exitAni = new TestGame01.animations.EscapeIntro(soon, _parentGame, 0);
 
             _animations.Add(fade2);
             fade2.Active = true;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using TestGame01.Enums;
 using TestGame01.objects;
 
 namespace TestGame01.lexicon

@@ -2,12 +2,10 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using TestGame01.objects;
-using TestGame01.system;
 using System.Linq;
 using HauteCuisineLibrary;
 
@@ -65,26 +63,26 @@ namespace TestGame01.lexicon
             // ingredients would be shown on the first page.
             initializeNegativeList();
 
-            parent1 = parent;
+            _parentGame = parent;
             _currentPageIndex = startPage;
             // ElementAt throws if startPage is outside the collection, so this line needs a valid
             // start index even though the check further down allows for an invalid one.
             xmlName = IngredientCollection.Instance.AllIngredients.ElementAt(startPage).Name;
 
-            Object2D back = new Object2D(parent1.Content.Load<Texture2D>("decoration/lexikon/lexikon background"),
+            Object2D back = new Object2D(_parentGame.Content.Load<Texture2D>("decoration/lexikon/lexikon background"),
                         GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2,
                         GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2);
             _drawable2Ds.Add(back);
             back.LayerDepth = 0.01f;
 
             // Seiten umblätterbuttons
-            TurnPageButton pageButton1 = new TurnPageButton(parent1.Content.Load<Texture2D>("decoration/lexikon/corner left"),
+            TurnPageButton pageButton1 = new TurnPageButton(_parentGame.Content.Load<Texture2D>("decoration/lexikon/corner left"),
                 /* - hälfte des bildschirms
                  * - halb so breit wie der rahmen des Buches
                  * + ein bich nach innen von der linken aussenkante des Buchrahmen*/
                 GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2 - 512 + 195,
                 GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2 + 300 - 63, this, false);
-            TurnPageButton pageButton2 = new TurnPageButton(parent1.Content.Load<Texture2D>("decoration/lexikon/corner right"),
+            TurnPageButton pageButton2 = new TurnPageButton(_parentGame.Content.Load<Texture2D>("decoration/lexikon/corner right"),
                 GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2 + 512 - 63 - 137,
                 GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2 + 300 - 70, this, true);
 
@@ -92,7 +90,7 @@ namespace TestGame01.lexicon
             _drawable2Ds.Add(pageButton2);
 
             // Lexikon seite
-            Object2D frame = new Object2D(parent1.Content.Load<Texture2D>("decoration/frame"),
+            Object2D frame = new Object2D(_parentGame.Content.Load<Texture2D>("decoration/frame"),
                         GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2 - 1,
                         GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2);
             _drawable2Ds.Add(frame);
@@ -107,7 +105,7 @@ namespace TestGame01.lexicon
                                              GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2 - 300 + 40);
                 _name.LayerDepth = 0.3f;
 
-                _ingredientPicture = new Object2D(parent1.Content.
+                _ingredientPicture = new Object2D(_parentGame.Content.
                                Load<Texture2D>(IngredientCollection.Instance.AllIngredients[_currentPageIndex].StandardTexture),
                                GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2 - 512 + 680,
                                GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2 - 300 + 150, 200);
@@ -200,14 +198,14 @@ namespace TestGame01.lexicon
             {
                 // The text asset is found by the lower-cased ingredient name, so every ingredient
                 // not in the negative list needs a matching asset under lexiconTexts.
-                _currentPageContent = parent1.Content.Load<LexiconPage>("lexiconTexts/" + xmlName);
+                _currentPageContent = _parentGame.Content.Load<LexiconPage>("lexiconTexts/" + xmlName);
 
                 _name.Text = IngredientCollection.Instance.AllIngredients.ElementAt(_currentPageIndex).Name;
                 // Each field is unlocked by the progress stored for one minigame. Origin needs
                 // Game2 at 3 or more, taste needs Game1 at 3 or more, size needs Game2 at 2 or
                 // more, storage needs Game2 at 1 or more. Preparation needs Game3 at 1 or more and
                 // recipes need Game3 at 2 or more.
-                if(parent1.CurrentUser.Game2 < 3)
+                if(_parentGame.CurrentUser.Game2 < 3)
                 {
                     // The leading newline and spaces match the layout of the unlocked texts, so
                     // "???" sits where the real text would start.
@@ -217,7 +215,7 @@ namespace TestGame01.lexicon
                 {
                     _origin.Text = _currentPageContent.origin;
                 }
-                if (parent1.CurrentUser.Game1 < 3)
+                if (_parentGame.CurrentUser.Game1 < 3)
                 {
                     _taste.Text = "\n" + "      ???";
                 }
@@ -225,7 +223,7 @@ namespace TestGame01.lexicon
                 {
                     _taste.Text = _currentPageContent.taste;
                 }
-                if (parent1.CurrentUser.Game2 < 2)
+                if (_parentGame.CurrentUser.Game2 < 2)
                 {
                     _size.Text = "\n" + "      ???";
                 }
@@ -240,7 +238,7 @@ namespace TestGame01.lexicon
                 {
                     _size.Text = "";
                 }
-                if (parent1.CurrentUser.Game3 < 1)
+                if (_parentGame.CurrentUser.Game3 < 1)
                 {
                     _preparation.Text = "\n" + "      ???";
                 }
@@ -248,7 +246,7 @@ namespace TestGame01.lexicon
                 {
                     _preparation.Text = "\n" + "      Vorbereitung: " + _currentPageContent.preparation;
                 }
-                if (parent1.CurrentUser.Game3 < 2)
+                if (_parentGame.CurrentUser.Game3 < 2)
                 {
                     _recipe.Text = "\n" + "      ???";
                 }
@@ -256,7 +254,7 @@ namespace TestGame01.lexicon
                 {
                     _recipe.Text = "\n" + "      Bekannte Rezepte:" + _currentPageContent.recipe;
                 }
-                if (parent1.CurrentUser.Game2 < 1)
+                if (_parentGame.CurrentUser.Game2 < 1)
                 {
                     _storage.Text = "\n" + "      ???";
                 }
@@ -265,7 +263,7 @@ namespace TestGame01.lexicon
                     _storage.Text = "\n" + "      Lagerung: " + _currentPageContent.storage;
                 }
 
-                _ingredientPicture.FrontTexture = parent1.Content.
+                _ingredientPicture.FrontTexture = _parentGame.Content.
                     Load<Texture2D>(IngredientCollection.Instance.AllIngredients[_currentPageIndex].StandardTexture);
                 // A new texture can differ in size from the previous one, so the source rectangle
                 // must be reset to the full new image before scaling; otherwise the old bounds

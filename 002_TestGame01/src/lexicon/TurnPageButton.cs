@@ -4,11 +4,8 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Media;
 
-using HauteCuisine.baking;
 
 using TestGame01.objects;
-using TestGame01.ingredients;
-using TestGame01.events;
 using TestGame01.animations;
 
 namespace TestGame01.lexicon

@@ -85,14 +85,14 @@ namespace TestGame01.memory
             // Initialize attributes and variables
             turnedCards[0] = null;
             turnedCards[1] = null;
-            base._parent = parent;
+            base._parentGame = parent;
             pauseAnimation.Active = true;
             allCards = new MemoryCard[w, h];
             _backgroundTile = parent.Content.Load<Texture2D>("backgroundTiles/tablecloth01");
             movesText.LayerDepth = .95f;
             this._texts2D.Add(movesText);
 
-            Object2D paper = new Object2D(base._parent.Content.Load<Texture2D>("decoration/wimmelbild/paper"), (GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2 - 350), (GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2 - 285), 150);
+            Object2D paper = new Object2D(base._parentGame.Content.Load<Texture2D>("decoration/wimmelbild/paper"), (GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2 - 350), (GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2 - 285), 150);
             paper.LayerDepth = .4f;
             paper.Angle = (float)((90) * Math.PI / 180);
             _drawable2Ds.Add(paper);
@@ -101,21 +101,21 @@ namespace TestGame01.memory
             int starY = parent.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 + 300 - 30;
             if (_difficulty == 1)
             {
-                MemoryStartButton mSBstar1 = new MemoryStartButton(parent.Content.Load<Texture2D>("decoration/star"), parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 60, starY, base._parent, 1);
+                MemoryStartButton mSBstar1 = new MemoryStartButton(parent.Content.Load<Texture2D>("decoration/star"), parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 60, starY, base._parentGame, 1);
                 this._drawable2Ds.Add(mSBstar1);
-                MemoryStartButton mSBstar2 = new MemoryStartButton(parent.Content.Load<Texture2D>("decoration/star_inv"), parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2, starY, base._parent, 2);
+                MemoryStartButton mSBstar2 = new MemoryStartButton(parent.Content.Load<Texture2D>("decoration/star_inv"), parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2, starY, base._parentGame, 2);
                 this._drawable2Ds.Add(mSBstar2);
-                MemoryStartButton mSBstar3 = new MemoryStartButton(parent.Content.Load<Texture2D>("decoration/star_inv"), parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 + 60, starY, base._parent, 3);
+                MemoryStartButton mSBstar3 = new MemoryStartButton(parent.Content.Load<Texture2D>("decoration/star_inv"), parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 + 60, starY, base._parentGame, 3);
                 this._drawable2Ds.Add(mSBstar3);
                 mSBstar1.Shadow = true;
                 mSBstar2.Shadow = true;
                 mSBstar3.Shadow = true;
-                if (base._parent.CurrentUser.Game1 < 1)
+                if (base._parentGame.CurrentUser.Game1 < 1)
                 {
                     mSBstar2.Clickable = false;
                     mSBstar2.Tone = new Color(0, 0, 0, 0);
                 }
-                if (base._parent.CurrentUser.Game1 < 2)
+                if (base._parentGame.CurrentUser.Game1 < 2)
                 {
                     mSBstar3.Clickable = false;
                     mSBstar3.Tone = new Color(0, 0, 0, 0);
@@ -123,16 +123,16 @@ namespace TestGame01.memory
             }
             if (_difficulty == 2)
             {
-                MemoryStartButton mSBstar1 = new MemoryStartButton(parent.Content.Load<Texture2D>("decoration/star"), parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 60, starY, base._parent, 1);
+                MemoryStartButton mSBstar1 = new MemoryStartButton(parent.Content.Load<Texture2D>("decoration/star"), parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 60, starY, base._parentGame, 1);
                 this._drawable2Ds.Add(mSBstar1);
-                MemoryStartButton mSBstar2 = new MemoryStartButton(parent.Content.Load<Texture2D>("decoration/star"), parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2, starY, base._parent, 2);
+                MemoryStartButton mSBstar2 = new MemoryStartButton(parent.Content.Load<Texture2D>("decoration/star"), parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2, starY, base._parentGame, 2);
                 this._drawable2Ds.Add(mSBstar2);
-                MemoryStartButton mSBstar3 = new MemoryStartButton(parent.Content.Load<Texture2D>("decoration/star_inv"), parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 + 60, starY, base._parent, 3);
+                MemoryStartButton mSBstar3 = new MemoryStartButton(parent.Content.Load<Texture2D>("decoration/star_inv"), parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 + 60, starY, base._parentGame, 3);
                 this._drawable2Ds.Add(mSBstar3);
                 mSBstar1.Shadow = true;
                 mSBstar2.Shadow = true;
                 mSBstar3.Shadow = true;
-                if (base._parent.CurrentUser.Game1 < 2)
+                if (base._parentGame.CurrentUser.Game1 < 2)
                 {
                     mSBstar3.Clickable = false;
                     mSBstar3.Tone = new Color(0, 0, 0, 0);
@@ -140,11 +140,11 @@ namespace TestGame01.memory
             }
             if (_difficulty == 3)
             {
-                MemoryStartButton mSBstar1 = new MemoryStartButton(parent.Content.Load<Texture2D>("decoration/star"), parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 60, starY, base._parent, 1);
+                MemoryStartButton mSBstar1 = new MemoryStartButton(parent.Content.Load<Texture2D>("decoration/star"), parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 60, starY, base._parentGame, 1);
                 this._drawable2Ds.Add(mSBstar1);
-                MemoryStartButton mSBstar2 = new MemoryStartButton(parent.Content.Load<Texture2D>("decoration/star"), parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2, starY, base._parent, 2);
+                MemoryStartButton mSBstar2 = new MemoryStartButton(parent.Content.Load<Texture2D>("decoration/star"), parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2, starY, base._parentGame, 2);
                 this._drawable2Ds.Add(mSBstar2);
-                MemoryStartButton mSBstar3 = new MemoryStartButton(parent.Content.Load<Texture2D>("decoration/star"), parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 + 60, starY, base._parent, 3);
+                MemoryStartButton mSBstar3 = new MemoryStartButton(parent.Content.Load<Texture2D>("decoration/star"), parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 + 60, starY, base._parentGame, 3);
                 this._drawable2Ds.Add(mSBstar3);
                 mSBstar1.Shadow = true;
                 mSBstar2.Shadow = true;
@@ -287,7 +287,7 @@ namespace TestGame01.memory
                     ((TestGame01.animations.MoveToPos2D)mc.SuccessAnimation.MemberAnimations[0]).TargetY = (GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height - 600) / 2 + (600f / 3f) * (1 + 1f / 2);
 
                     // Associate texture in angle = third and fourth member animation
-                    mc.FrontTexture = _parent.Content.Load<Texture2D>(mc.Ingredient.AssociateTexture);
+                    mc.FrontTexture = _parentGame.Content.Load<Texture2D>(mc.Ingredient.AssociateTexture);
                     // Replaces member animations 2 and 3 with rotations set up for the associate
                     // texture. The member array must already have at least four slots.
                     mc.SuccessAnimation.MemberAnimations[2] = new ZAxisRotate2D(mc, 45, 40, 1f);
@@ -295,8 +295,8 @@ namespace TestGame01.memory
                     mc.LayerDepth = 2f;
                 }
             }
-            SoundEffect sound = base._parent.Content.Load<SoundEffect>("sounds/success");
-            if (!base._parent.SoundMuted)
+            SoundEffect sound = base._parentGame.Content.Load<SoundEffect>("sounds/success");
+            if (!base._parentGame.SoundMuted)
                 sound.Play(.7f, -.3f, 0);            
             turnedCards[0].SuccessAnimation.Active = true;
             turnedCards[1].SuccessAnimation.Active = true;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -22,24 +21,24 @@ namespace TestGame01.objects
 		{
 			_drawable2Ds = new List<Object2D>();
 			_animations = new List<Animation2D>();
-			a = parentGame;
+			_parentGame = parentGame;
 			// Positions are relative to screen centre for a 1024 by 600 frame area.
-			_backButton = new CloseLexiconButton(a.Content.Load<Texture2D>("decoration/menu/exit"), a.GraphicsDevice.Adapter.CurrentDisplayMode.Width/2 - 512, a.GraphicsDevice.Adapter.CurrentDisplayMode.Height/2 - 300 ,a );
+			_backButton = new CloseLexiconButton(_parentGame.Content.Load<Texture2D>("decoration/menu/exit"), _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width/2 - 512, _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height/2 - 300 ,_parentGame );
 			_backButton.RotationCenterX = 0;
 			_backButton.RotationCenterY = 0;
 			_backButton.Clickable = true;
 			Object2D b;
-			if (a.SoundMuted)
+			if (_parentGame.SoundMuted)
 			{
-				b = new SoundButton(a.Content.Load<Texture2D>("decoration/menu/mute"), a.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 513, a.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 + 302, parentGame);
+				b = new SoundButton(_parentGame.Content.Load<Texture2D>("decoration/menu/mute"), _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 513, _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 + 302, parentGame);
 			}
 			else
 			{
-				b = new SoundButton(a.Content.Load<Texture2D>("decoration/menu/sound"), a.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 513, a.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 + 302, parentGame);
+				b = new SoundButton(_parentGame.Content.Load<Texture2D>("decoration/menu/sound"), _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 513, _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 + 302, parentGame);
 			}
             if (parentGame.SoundMuted)
             {
-				b.FrontTexture = a.Content.Load<Texture2D>("decoration/menu/mute");
+				b.FrontTexture = _parentGame.Content.Load<Texture2D>("decoration/menu/mute");
 			}
 			b.RotationCenterX = 0;
 			// Origin at the bottom-left corner, so the button grows upward from its screen
@@ -51,12 +50,12 @@ namespace TestGame01.objects
 			//Reihenfolge: hinten zu vorne
 			_drawable2Ds.Add(_backButton);
 
-			Object2D fr1 = new Object2D(a.Content.Load<Texture2D>("decoration/frame"), GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2 -1, GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2);
+			Object2D fr1 = new Object2D(_parentGame.Content.Load<Texture2D>("decoration/frame"), GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2 -1, GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2);
 			_drawable2Ds.Add(fr1);
             fr1.LayerDepth = 1f;
 			// Active from the start, so this escape route back to the kitchen applies while the
 			// overlay is on a layer.
-			EscapeToKitchen fr1Animation = new EscapeToKitchen(fr1, a, 0);
+			EscapeToKitchen fr1Animation = new EscapeToKitchen(fr1, _parentGame, 0);
 			fr1Animation.Active = true;
 			_animations.Add(fr1Animation);
 

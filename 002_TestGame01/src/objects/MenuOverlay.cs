@@ -25,7 +25,7 @@ namespace TestGame01.objects
         /// </summary>
         public void initialize(Game1 parentGame, bool exitOnLeave,bool stopMusic)
         {
-            a = parentGame;
+            _parentGame = parentGame;
 
             _drawable2Ds = new List<Object2D>();
             _animations = new List<Animation2D>();
@@ -35,7 +35,7 @@ namespace TestGame01.objects
             {
                 // Offsets are from the screen centre, so the buttons frame a 1026 by 600 area
                 // regardless of resolution, e.g. on 1920x1080 this lands at (447, 240).
-                EndButton exit = new EndButton(a.Content.Load<Texture2D>("decoration/menu/exit"), (int)a.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 513, (int)a.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 - 300, a);
+                EndButton exit = new EndButton(_parentGame.Content.Load<Texture2D>("decoration/menu/exit"), (int)_parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 513, (int)_parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 - 300, _parentGame);
                 // A zero rotation center makes PosX/PosY the top-left corner, matching the
                 // centre-based offsets above.
                 exit.RotationCenterX = 0;
@@ -45,9 +45,9 @@ namespace TestGame01.objects
                 _drawable2Ds.Add(exit);
             }
             else {
-                KitchenStartButton exit = new KitchenStartButton(a.Content.Load<Texture2D>("decoration/menu/exit"),
-                 (int)a.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 513,
-                 (int)a.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 - 300, a,stopMusic);
+                KitchenStartButton exit = new KitchenStartButton(_parentGame.Content.Load<Texture2D>("decoration/menu/exit"),
+                 (int)_parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 513,
+                 (int)_parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 - 300, _parentGame,stopMusic);
                 exit.RotationCenterX = 0;
                 exit.RotationCenterY = 0;
                 exit.LayerDepth = 0.999f;
@@ -58,22 +58,22 @@ namespace TestGame01.objects
 
             //Load sound Button
             SoundButton sound;
-            if (a.SoundMuted)
+            if (_parentGame.SoundMuted)
             {
-                sound = new SoundButton(a.Content.Load<Texture2D>("decoration/menu/mute"),
-                (int)a.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 513,
-                (int)a.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 + 302, parentGame);
+                sound = new SoundButton(_parentGame.Content.Load<Texture2D>("decoration/menu/mute"),
+                (int)_parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 513,
+                (int)_parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 + 302, parentGame);
             }
             else
             {
-                sound = new SoundButton(a.Content.Load<Texture2D>("decoration/menu/sound"),
-                    (int)a.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 513,
-                    (int)a.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 + 302, parentGame);
+                sound = new SoundButton(_parentGame.Content.Load<Texture2D>("decoration/menu/sound"),
+                    (int)_parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 513,
+                    (int)_parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 + 302, parentGame);
             }
 
             // Repeats the mute texture choice already made above, so the texture still matches the
             // current mute state.
-            if (parentGame.SoundMuted) { sound.FrontTexture = a.Content.Load<Texture2D>("decoration/menu/mute"); }
+            if (parentGame.SoundMuted) { sound.FrontTexture = _parentGame.Content.Load<Texture2D>("decoration/menu/mute"); }
 
             sound.RotationCenterX = 0;
             // A rotation center Y of 85 anchors the button near its lower part, so it sits just
@@ -83,15 +83,15 @@ namespace TestGame01.objects
             sound.Clickable = true;
 
             //Load lexikon Button
-            _book = new LexiconStartButton(a.Content.Load<Texture2D>("decoration/menu/lexikon"),0f,0f,a);
+            _book = new LexiconStartButton(_parentGame.Content.Load<Texture2D>("decoration/menu/lexikon"),0f,0f,_parentGame);
             // Width is set first and ScaleY is copied from ScaleX, so the book keeps its aspect
             // ratio at 170 pixels wide.
             _book.Width = 170;
             _book.ScaleY = _book.ScaleX;
             // Width and Height are read after scaling, so the book's centre-origin placement puts
             // its right and top edges on the overlay border.
-            _book.PosX = a.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 + 512 - _book.Width / 2;
-            _book.PosY = a.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 - 301 + _book.Height/2;
+            _book.PosX = _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 + 512 - _book.Width / 2;
+            _book.PosY = _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 - 301 + _book.Height/2;
             _book.Clickable = true;
             _book.LayerDepth = 0.999f;
             _drawable2Ds.Add(_book);
@@ -99,18 +99,18 @@ namespace TestGame01.objects
             
             
             //Animation for leaving the Menu
-            Object2D frame = new Object2D(a.Content.Load<Texture2D>("decoration/frame"), 
+            Object2D frame = new Object2D(_parentGame.Content.Load<Texture2D>("decoration/frame"), 
                 (float)GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width/2-1, 
                 (float)GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height/2);
             _drawable2Ds.Add(frame);
             // The frame is drawn just above the buttons at 0.999, making it the topmost layer.
             frame.LayerDepth = 0.9999f;
-            TestGame01.animations.EscapeToKitchen fadeOut = new TestGame01.animations.EscapeToKitchen(frame, a, 0);
+            TestGame01.animations.EscapeToKitchen fadeOut = new TestGame01.animations.EscapeToKitchen(frame, _parentGame, 0);
             fadeOut.Active = true;
             _animations.Add(fadeOut);
 
             //animation to pause game when menu is shown
-            Object2D invisible = new Object2D(a.Content.Load<Texture2D>("decoration/invisible"), 0, 0);
+            Object2D invisible = new Object2D(_parentGame.Content.Load<Texture2D>("decoration/invisible"), 0, 0);
             _drawable2Ds.Add(invisible);
             // This pause animation is made active immediately, so showing the menu pauses the
             // game.

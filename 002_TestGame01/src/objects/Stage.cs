@@ -15,17 +15,17 @@ namespace TestGame01.objects
         protected List<Object2D> _drawable2Ds = new List<Object2D>();
         protected List<Text2D> _texts2D = new List<Text2D>();
         protected List<Animation2D> _animations = new List<Animation2D>();
-        protected Game1 a;
+        protected Game1 _parentGame;
         protected Texture2D _backgroundTile;
 
         public Stage() { }
         public Stage(Game1 parent)
         {
-            this.a = parent;
+            this._parentGame = parent;
         }
         public Game1 ParentGame
         {
-            get { return this.a; }
+            get { return this._parentGame; }
         }
         internal Texture2D BackgroundTile
         {

@@ -1,5 +1,4 @@
 using System;
-using HauteCuisineLibrary.Lexicon;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
@@ -13,12 +12,6 @@ using System.Linq;
 using TestGame01.objects;
 using TestGame01.animations;
 using TestGame01.lexicon;
-using TestGame01.lexicon.ingredients;
-using TestGame01.lexicon.tools;
-using TestGame01.lexicon.other;
-using TestGame01.recipes;
-using TestGame01.saving;
-using TestGame01.sound;
 
 namespace TestGame01.wimmelbild
 {
@@ -166,10 +159,10 @@ namespace TestGame01.wimmelbild
             // Difficulty 1, 2 and 3 give 10, 20 and 30 items to find. Twice this many ingredients
             // are scattered, so the pool must hold at least 2 * _itemsToFind matching ingredients.
             _itemsToFind = _difficulty * 10;
-            _parent = parent;
+            _parentGame = parent;
             // LayerDepth orders drawing from 0 at the back to 1 at the front: background 0, time
             // paper 0.4, foreground 0.8, list paper 0.9, texts 0.95 to 0.97, frame 1.
-            Object2D background = new Object2D(_parent.Content.Load<Texture2D>("decoration/wimmelbild/Wimmelbild background"), _parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2, _parent.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2);
+            Object2D background = new Object2D(_parentGame.Content.Load<Texture2D>("decoration/wimmelbild/Wimmelbild background"), _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2, _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2);
             _drawable2Ds.Add(background);
             background.LayerDepth = 0;
             TestGame01.animations.PauseGame pauseGame = new TestGame01.animations.PauseGame(background, this);
@@ -177,22 +170,22 @@ namespace TestGame01.wimmelbild
             pauseGame.Active = true;
             // Centre is 418 pixels left of the screen centre. The search list texts at Width / 2 -
             // 500 are drawn on this paper.
-            Object2D paper = new Object2D(_parent.Content.Load<Texture2D>("decoration/wimmelbild/paper"), GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2 - (512 - 94), GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2);
+            Object2D paper = new Object2D(_parentGame.Content.Load<Texture2D>("decoration/wimmelbild/paper"), GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2 - (512 - 94), GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2);
             _drawable2Ds.Add(paper);
             paper.LayerDepth = 0.9f;
-            Object2D foreground = new Object2D(_parent.Content.Load<Texture2D>("decoration/wimmelbild/Wimmelbild foreground"), GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2 - 13, GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2 + 90);
+            Object2D foreground = new Object2D(_parentGame.Content.Load<Texture2D>("decoration/wimmelbild/Wimmelbild foreground"), GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2 - 13, GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2 + 90);
             _drawable2Ds.Add(foreground);
             foreground.LayerDepth = 0.8f;
-            Object2D frame = new Object2D(_parent.Content.Load<Texture2D>("decoration/frame"), GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2 - 1, GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2);
+            Object2D frame = new Object2D(_parentGame.Content.Load<Texture2D>("decoration/frame"), GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2 - 1, GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2);
             _drawable2Ds.Add(frame);
             frame.LayerDepth = 1;
-            Object2D timePaper = new Object2D(_parent.Content.Load<Texture2D>("decoration/wimmelbild/paper"), GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2 - 350, GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2 - 285, 150);
+            Object2D timePaper = new Object2D(_parentGame.Content.Load<Texture2D>("decoration/wimmelbild/paper"), GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2 - 350, GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2 - 285, 150);
             timePaper.LayerDepth = 0.4f;
             // A quarter turn (pi / 2 radians) stands this second paper upright behind the time
             // display.
             timePaper.Angle = ((float)Math.PI / 2f);
             _drawable2Ds.Add(timePaper);
-            _music = _parent.Content.Load<Song>("sounds/sbirri");
+            _music = _parentGame.Content.Load<Song>("sounds/sbirri");
             MediaPlayer.Play(_music);
             // Registered after PauseGame, so both animations are in _animations and active from
             // the first tick.
@@ -205,23 +198,23 @@ namespace TestGame01.wimmelbild
             // are hollow ("star_inv"). The filled stars run up to the current difficulty.
             if ((_difficulty == 1))
             {
-                TestGame01.objects.WimmelbildStartButton button1 = new TestGame01.objects.WimmelbildStartButton(parent.Content.Load<Texture2D>("decoration/star"), ((parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2) - 60), buttonY, _parent, 1);
+                TestGame01.objects.WimmelbildStartButton button1 = new TestGame01.objects.WimmelbildStartButton(parent.Content.Load<Texture2D>("decoration/star"), ((parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2) - 60), buttonY, _parentGame, 1);
                 _drawable2Ds.Add(button1);
-                TestGame01.objects.WimmelbildStartButton button2 = new TestGame01.objects.WimmelbildStartButton(parent.Content.Load<Texture2D>("decoration/star_inv"), (parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2), buttonY, _parent, 2);
+                TestGame01.objects.WimmelbildStartButton button2 = new TestGame01.objects.WimmelbildStartButton(parent.Content.Load<Texture2D>("decoration/star_inv"), (parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2), buttonY, _parentGame, 2);
                 _drawable2Ds.Add(button2);
-                TestGame01.objects.WimmelbildStartButton button3 = new TestGame01.objects.WimmelbildStartButton(parent.Content.Load<Texture2D>("decoration/star_inv"), ((parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2) + 60), buttonY, _parent, 3);
+                TestGame01.objects.WimmelbildStartButton button3 = new TestGame01.objects.WimmelbildStartButton(parent.Content.Load<Texture2D>("decoration/star_inv"), ((parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2) + 60), buttonY, _parentGame, 3);
                 _drawable2Ds.Add(button3);
                 button1.Shadow = true;
                 button2.Shadow = true;
                 button3.Shadow = true;
                 // Game2 is the player's saved progress. Star 2 unlocks at Game2 >= 1 and star 3 at
                 // Game2 >= 2. A locked star keeps its alpha but is tinted black.
-                if ((_parent.CurrentUser.Game2 < 1))
+                if ((_parentGame.CurrentUser.Game2 < 1))
                 {
                     button2.Clickable = false;
                     button2.Tone = new Color(0, 0, 0, ((int)(button2.Tone.A)));
                 }
-                if ((_parent.CurrentUser.Game2 < 2))
+                if ((_parentGame.CurrentUser.Game2 < 2))
                 {
                     button3.Clickable = false;
                     button3.Tone = new Color(0, 0, 0, ((int)(button3.Tone.A)));
@@ -230,16 +223,16 @@ namespace TestGame01.wimmelbild
             // At difficulty 2 star 2 was reachable, so only star 3 is still checked.
             if ((_difficulty == 2))
             {
-                TestGame01.objects.WimmelbildStartButton button1 = new TestGame01.objects.WimmelbildStartButton(parent.Content.Load<Texture2D>("decoration/star"), ((parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2) - 60), buttonY, _parent, 1);
+                TestGame01.objects.WimmelbildStartButton button1 = new TestGame01.objects.WimmelbildStartButton(parent.Content.Load<Texture2D>("decoration/star"), ((parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2) - 60), buttonY, _parentGame, 1);
                 _drawable2Ds.Add(button1);
-                TestGame01.objects.WimmelbildStartButton button2 = new TestGame01.objects.WimmelbildStartButton(parent.Content.Load<Texture2D>("decoration/star"), (parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2), buttonY, _parent, 2);
+                TestGame01.objects.WimmelbildStartButton button2 = new TestGame01.objects.WimmelbildStartButton(parent.Content.Load<Texture2D>("decoration/star"), (parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2), buttonY, _parentGame, 2);
                 _drawable2Ds.Add(button2);
-                TestGame01.objects.WimmelbildStartButton button3 = new TestGame01.objects.WimmelbildStartButton(parent.Content.Load<Texture2D>("decoration/star_inv"), ((parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2) + 60), buttonY, _parent, 3);
+                TestGame01.objects.WimmelbildStartButton button3 = new TestGame01.objects.WimmelbildStartButton(parent.Content.Load<Texture2D>("decoration/star_inv"), ((parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2) + 60), buttonY, _parentGame, 3);
                 _drawable2Ds.Add(button3);
                 button1.Shadow = true;
                 button2.Shadow = true;
                 button3.Shadow = true;
-                if ((_parent.CurrentUser.Game2 < 2))
+                if ((_parentGame.CurrentUser.Game2 < 2))
                 {
                     button3.Clickable = false;
                     button3.Tone = new Color(0, 0, 0, ((int)(button3.Tone.A)));
@@ -248,11 +241,11 @@ namespace TestGame01.wimmelbild
             // Difficulty 3 needs Game2 >= 2, so no star is locked here.
             if ((_difficulty == 3))
             {
-                TestGame01.objects.WimmelbildStartButton button1 = new TestGame01.objects.WimmelbildStartButton(parent.Content.Load<Texture2D>("decoration/star"), ((parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2) - 60), buttonY, _parent, 1);
+                TestGame01.objects.WimmelbildStartButton button1 = new TestGame01.objects.WimmelbildStartButton(parent.Content.Load<Texture2D>("decoration/star"), ((parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2) - 60), buttonY, _parentGame, 1);
                 _drawable2Ds.Add(button1);
-                TestGame01.objects.WimmelbildStartButton button2 = new TestGame01.objects.WimmelbildStartButton(parent.Content.Load<Texture2D>("decoration/star"), (parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2), buttonY, _parent, 2);
+                TestGame01.objects.WimmelbildStartButton button2 = new TestGame01.objects.WimmelbildStartButton(parent.Content.Load<Texture2D>("decoration/star"), (parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2), buttonY, _parentGame, 2);
                 _drawable2Ds.Add(button2);
-                TestGame01.objects.WimmelbildStartButton button3 = new TestGame01.objects.WimmelbildStartButton(parent.Content.Load<Texture2D>("decoration/star"), ((parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2) + 60), buttonY, _parent, 3);
+                TestGame01.objects.WimmelbildStartButton button3 = new TestGame01.objects.WimmelbildStartButton(parent.Content.Load<Texture2D>("decoration/star"), ((parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2) + 60), buttonY, _parentGame, 3);
                 _drawable2Ds.Add(button3);
                 button1.Shadow = true;
                 button2.Shadow = true;

@@ -5,7 +5,6 @@ using TestGame01.animations;
 using TestGame01.objects;
 using Microsoft.Xna.Framework.Graphics;
 using System.Linq;
-using TestGame01.Other;
 
 namespace TestGame01.wimmelbild
 {
