@@ -57,14 +57,14 @@ namespace TestGame01.io
             dats[13] = "---";
 
             // The savegames folder is created on first save.
-            if (!Directory.Exists(path+"\\savegames\\"))
+            if (!Directory.Exists(Path.Combine(path, "savegames")))
             {
-                System.IO.Directory.CreateDirectory(path + "\\savegames\\");
+                System.IO.Directory.CreateDirectory(Path.Combine(path, "savegames"));
             }
 
-            if (File.Exists(path + "\\savegames\\save.dat"))
+            if (File.Exists(Path.Combine(path, "savegames", "save.dat")))
             {
-                datsAll = System.IO.File.ReadAllLines(path + "\\savegames\\save.dat");
+                datsAll = System.IO.File.ReadAllLines(Path.Combine(path, "savegames", "save.dat"));
 
                 if (dats.Length != 0)
                 {
@@ -89,15 +89,18 @@ namespace TestGame01.io
                             y++;
                         }
                     }
+                    else
+                    {
+                        // A new name's record is added at the end.
+                        datsAll = datsAll.Concat(dats).ToArray();
+                    }
                 }
-                // Only an existing user is updated in this branch; if the name is not found the
-                // file is rewritten unchanged.
-                System.IO.File.WriteAllLines(path + "\\savegames\\save.dat", datsAll); //overwrite
+                System.IO.File.WriteAllLines(Path.Combine(path, "savegames", "save.dat"), datsAll); //overwrite
             }
             else
             {
                 // This branch runs only when no save file exists yet.
-                System.IO.File.AppendAllLines(path + "\\savegames\\save.dat", dats);
+                System.IO.File.AppendAllLines(Path.Combine(path, "savegames", "save.dat"), dats);
             }
         }
 
@@ -114,9 +117,9 @@ namespace TestGame01.io
             int count = 0;
             int i = 0;
 
-            if (File.Exists(path + "\\savegames\\save.dat"))
+            if (File.Exists(Path.Combine(path, "savegames", "save.dat")))
             {
-                dats = System.IO.File.ReadAllLines(path + "\\savegames\\save.dat");
+                dats = System.IO.File.ReadAllLines(Path.Combine(path, "savegames", "save.dat"));
 
                 if (dats.Length != 0)
                 {
@@ -163,24 +166,22 @@ namespace TestGame01.io
             int i = 0;
 
             // Throws if save.dat does not exist.
-            datsAll = System.IO.File.ReadAllLines(path + "\\savegames\\save.dat");
-            // Number of users, rounding up. Example: 28 lines gives 40 / 13 = 3 slots though only
-            // 2 records exist, so the last entry stays null.
-            allUser = new string[(datsAll.Length + 12) / 13];
+            datsAll = System.IO.File.ReadAllLines(Path.Combine(path, "savegames", "save.dat"));
+            // Number of users, rounding up: 28 lines give 2 records of 14 lines.
+            allUser = new string[(datsAll.Length + 13) / 14];
 
             if (datsAll.Length != 0)
             {
                 for (i = 0; i < datsAll.Length; i++) {
                     allUser[a] = datsAll[i];
                     a++;
-                    // Together with the loop increment this steps 13 lines, while records are 14
-                    // lines long, so names after the first are read from shifted lines.
-                    i = i + 12;
+                    // Together with the loop increment this steps one 14-line record.
+                    i = i + 13;
                 }
             }
 
             // Also writes the name list to allUser.dat as a side effect.
-            System.IO.File.WriteAllLines(path + "\\savegames\\allUser.dat", allUser);
+            System.IO.File.WriteAllLines(Path.Combine(path, "savegames", "allUser.dat"), allUser);
 
             return allUser;
         }

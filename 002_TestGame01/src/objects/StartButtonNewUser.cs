@@ -50,10 +50,15 @@ namespace TestGame01.objects
                 soundEffect.Play(); 
             }
          
-            // The name input text is used as the user name as it is, and a new User gets the
-            // default stages and values.
+            // The name input text is used as the user name as it is. A name with a saved record
+            // resumes it; any other name gets a new User with the default stages and values.
             newUserName = _parentScreen.NameInput.Text;
-            newUser = new User(newUserName);
+            um = new User_Management();
+            newUser = um.userLoad(newUserName);
+            if (newUser == null || newUser.Name != newUserName)
+            {
+                newUser = new User(newUserName);
+            }
             _parentScreen.ParentGame.CurrentUser = newUser;
             // The current user has to be set before the kitchen starts, because kitchen setup such
             // as the tutorial name text reads CurrentUser.
