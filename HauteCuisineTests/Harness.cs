@@ -29,7 +29,9 @@ namespace HauteCuisineTests
             try
             {
                 Type type = typeof(Harness).Assembly.GetType(args[0]);
-                type.GetMethod(args[1]).Invoke(Activator.CreateInstance(type), null);
+                MethodInfo test = type.GetMethod(args[1]);
+                object[] values = test.GetParameters().Select((p, i) => Convert.ChangeType(args[i + 2], p.ParameterType)).ToArray();
+                test.Invoke(Activator.CreateInstance(type), values);
                 Environment.Exit(0);
             }
             catch (Exception e)
@@ -44,16 +46,16 @@ namespace HauteCuisineTests
         /// In the test process: runs the calling test in a child and returns true. In the child:
         /// returns false, and the test goes on with its own body.
         /// </summary>
-        public static bool InChild([CallerMemberName] string method = "", Action<string> prepare = null)
+        public static bool InChild(object[] args = null, [CallerMemberName] string method = "")
         {
             if (_isChild) return false;
             string type = new StackTrace().GetFrame(1).GetMethod().DeclaringType.FullName;
             string dir = Directory.CreateTempSubdirectory("hautecuisine").FullName;
-            prepare?.Invoke(dir);
             ProcessStartInfo info = new ProcessStartInfo("dotnet") { WorkingDirectory = dir, RedirectStandardError = true, RedirectStandardOutput = true };
             info.ArgumentList.Add(typeof(Harness).Assembly.Location);
             info.ArgumentList.Add(type);
             info.ArgumentList.Add(method);
+            foreach (object arg in args ?? new object[0]) info.ArgumentList.Add(arg.ToString());
             info.Environment["ALSOFT_CONF"] = Path.Combine(RepoRoot(), "stubs", "alsoft.conf");
             using Process child = Process.Start(info);
             var err = child.StandardError.ReadToEndAsync();
