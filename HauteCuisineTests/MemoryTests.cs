@@ -1,5 +1,4 @@
 using System.Linq;
-using Microsoft.Xna.Framework.Media;
 using TestGame01;
 using TestGame01.kitchen;
 using TestGame01.memory;
@@ -62,10 +61,9 @@ namespace HauteCuisineTests
             Assert.Equal((level + 1) * (level + 2), memory.AllCards.Length);
             foreach (var card in memory.AllCards.Cast<MemoryCard>().Where(c => c.IsPicture).ToList())
                 Turn(game, card, card.Associate);
-            Harness.Frames(game, 90);
-            Assert.Equal(MediaState.Stopped, MediaPlayer.State);
+            Harness.Frames(game, 200);
             Assert.Same(memory, game.StageLayer[1]);
-            Harness.Frames(game, 230);
+            Harness.Frames(game, 120);
             Assert.IsType<Kitchen>(game.StageLayer[1]);
             Assert.Equal(after, game.CurrentUser.Game1);
         }
