@@ -76,6 +76,8 @@ namespace HauteCuisineTests
         public static Game1 NewGame()
         {
             Game1 game = new Game1();
+            // One Update a frame, however long a frame takes to draw here.
+            game.IsFixedTimeStep = false;
             game.RunOneFrame();
             return game;
         }

@@ -20,9 +20,9 @@ namespace HauteCuisineTests
         static void Turn(Game1 game, MemoryCard first, MemoryCard second)
         {
             first.handleLeftClick();
-            Harness.Frames(game, 100);
+            Harness.Frames(game, 110);
             second.handleLeftClick();
-            Harness.Frames(game, 100);
+            Harness.Frames(game, 110);
         }
 
         [Fact]
