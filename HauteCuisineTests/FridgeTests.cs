@@ -131,13 +131,7 @@ namespace HauteCuisineTests
             var game = Harness.Kitchen(1, 1, 0);
             var fridge = FirstPlay(game);
             var weiter = Harness.Find<FridgegameTutorialButton>(game.StageLayer[4]);
-            for (int step = 1; step < 5; step++)
-            {
-                weiter.handleLeftClick();
-                Harness.Frames(game, 70);
-                Assert.NotNull(game.StageLayer[4]);
-            }
-            weiter.handleLeftClick();
+            Harness.StepThrough(game, weiter, 5);
             AssertFreshLevelOne(game, fridge);
         }
 

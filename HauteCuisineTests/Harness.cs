@@ -99,6 +99,21 @@ namespace HauteCuisineTests
             return game;
         }
 
+        /// <summary>
+        /// Clicks a tutorial's weiter button as often as it has steps, a while apart; the tutorial
+        /// stays on layer 4 until the last click.
+        /// </summary>
+        public static void StepThrough(Game1 game, Object2D weiter, int steps)
+        {
+            for (int step = 1; step < steps; step++)
+            {
+                weiter.handleLeftClick();
+                Frames(game, 70);
+                Assert.NotNull(game.StageLayer[4]);
+            }
+            weiter.handleLeftClick();
+        }
+
         public static T Find<T>(Stage stage) where T : Object2D
         {
             return stage.Drawable2Ds.OfType<T>().First();

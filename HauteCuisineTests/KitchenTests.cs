@@ -106,13 +106,7 @@ namespace HauteCuisineTests
             if (Harness.InChild()) return;
             var game = FirstVisit();
             var weiter = Harness.Find<KitchenTutorialButton>(game.StageLayer[4]);
-            for (int step = 1; step < 8; step++)
-            {
-                weiter.handleLeftClick();
-                Harness.Frames(game, 60);
-                Assert.NotNull(game.StageLayer[4]);
-            }
-            weiter.handleLeftClick();
+            Harness.StepThrough(game, weiter, 8);
             AssertTutorialEnded(game);
         }
 

@@ -106,13 +106,7 @@ namespace HauteCuisineTests
             var game = Harness.Kitchen(0, 0, 0);
             var memory = FirstPlay(game);
             var weiter = Harness.Find<MemoryTutorialButton>(game.StageLayer[4]);
-            for (int step = 1; step < 4; step++)
-            {
-                weiter.handleLeftClick();
-                Harness.Frames(game, 120);
-                Assert.NotNull(game.StageLayer[4]);
-            }
-            weiter.handleLeftClick();
+            Harness.StepThrough(game, weiter, 4);
             AssertFreshLevelOne(game, memory);
         }
 

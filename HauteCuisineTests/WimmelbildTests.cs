@@ -118,13 +118,7 @@ namespace HauteCuisineTests
             var game = Harness.Kitchen(1, 0, 0);
             var picture = FirstPlay(game);
             var weiter = Harness.Find<WimmelbildTutorialButton>(game.StageLayer[4]);
-            for (int step = 1; step < 6; step++)
-            {
-                weiter.handleLeftClick();
-                Harness.Frames(game, 70);
-                Assert.NotNull(game.StageLayer[4]);
-            }
-            weiter.handleLeftClick();
+            Harness.StepThrough(game, weiter, 6);
             AssertResumed(game, picture);
         }
 

@@ -16,7 +16,6 @@ namespace TestGame01.kitchen
         /// chain of aggregated animations; each click on "weiter" plays the animation currently
         /// assigned as its LeftClickAnimation.
         /// </summary>
-        Game1 _parentGame;
         MenuOverlay _parentOverlay;
         KitchenTutorialButton weiter;
         TutorialSkipButton skip;

@@ -7,7 +7,6 @@ namespace TestGame01.objects
 {
     class Credits : Stage
     {
-        private Game1 _parentGame;
         private Kitchen _parentKitchen;
         private Helper _helper;
 
