@@ -21,6 +21,7 @@ namespace HauteCuisineTests
             return Assert.IsType<Fridgegame>(game.StageLayer[1]);
         }
 
+        /// <summary>Where Grab took hold of the last item.</summary>
         static Point From;
 
         /// <summary>Waits until an item that the filter accepts hangs in reach, and grabs it.</summary>
@@ -47,10 +48,10 @@ namespace HauteCuisineTests
         /// Moves the held pointer there in steps and lets go. Under Xvfb the game sees a held
         /// button's motion only from relative moves.
         /// </summary>
-        static void DropAt(Point from, Point target)
+        static void DropAt(Point target)
         {
             for (int step = 0; step < 10; step++)
-                Harness.Xdo($"mousemove_relative -- {(target.X - from.X) / 10} {(target.Y - from.Y) / 10}");
+                Harness.Xdo($"mousemove_relative -- {(target.X - From.X) / 10} {(target.Y - From.Y) / 10}");
             Thread.Sleep(300);
             Harness.Xdo("mouseup 1");
             Thread.Sleep(300);
@@ -71,9 +72,9 @@ namespace HauteCuisineTests
             Harness.RunWithInput(game, () =>
             {
                 placed = Grab(fridge, t => t.Frazzle.Ingredient.Tags.Contains("fach0"));
-                DropAt(From, fridge.FridgeVeggieBox.surroundingRect().Center);
+                DropAt(fridge.FridgeVeggieBox.surroundingRect().Center);
                 missed = Grab(fridge, t => t != placed);
-                DropAt(From, new Point(GraphicsAdapterWidth() / 2 - 450, 150));
+                DropAt(new Point(GraphicsAdapterWidth() / 2 - 450, 150));
             }, () => true);
 
             Assert.False(placed.Frazzle.Scrape.Visible || placed.Frazzle.Scrape.Dragable || placed.ThreadMove.Active);
