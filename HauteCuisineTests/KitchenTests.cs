@@ -184,6 +184,7 @@ namespace HauteCuisineTests
             game.RunOneFrame();
             Assert.Null(game.StageLayer[3]);
             Assert.Same(game.Menu, game.StageLayer[2]);
+            Assert.NotNull(Harness.Find<EndButton>(game.Menu));
             Assert.False(game.StageLayer[1].Paused);
         }
 
@@ -209,6 +210,10 @@ namespace HauteCuisineTests
             if (Harness.InChild()) return;
             var game = Harness.Kitchen(1, 1, 1);
             game.startMemory(1);
+            game.RunOneFrame();
+            OpenLexicon(game);
+            Harness.Find<CloseLexiconButton>(game.StageLayer[2]).handleLeftClick();
+            game.RunOneFrame();
             Harness.Find<KitchenStartButton>(game.StageLayer[2]).handleLeftClick();
             Assert.IsType<Kitchen>(game.StageLayer[1]);
         }

@@ -32,8 +32,10 @@ namespace TestGame01.objects
                 effect.Play();
             }
             // The menu is re-initialized before it is put on layer 2, so it never shows stale
-            // state; layer 3 is cleared so the overlay stops drawing.
-            _parentGame.Menu.initialize(_parentGame, true, false);
+            // state; layer 3 is cleared so the overlay stops drawing. It gets the flags of the scene
+            // under it: the kitchen's menu quits, a minigame's leads back to the kitchen.
+            bool inKitchen = _parentGame.StageLayer[1] is kitchen.Kitchen;
+            _parentGame.Menu.initialize(_parentGame, inKitchen, !inKitchen);
             _parentGame.StageLayer[3] = null;
             _parentGame.StageLayer[2] = _parentGame.Menu;
             // Layer 1 must already hold a stage here, or this line throws.
