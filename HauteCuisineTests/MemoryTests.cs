@@ -39,6 +39,7 @@ namespace HauteCuisineTests
             Turn(game, card, other);
             Assert.False(card.Found || other.Found);
             Assert.True(card.Clickable && other.Clickable);
+            Assert.Equal(card.Width, card.Height, 1f);
             Assert.Contains(memory.Texts2D, t => t.Text == "Züge: 1");
 
             Turn(game, card, card.Associate);
