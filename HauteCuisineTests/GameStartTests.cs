@@ -25,7 +25,7 @@ namespace HauteCuisineTests
             game.startID_Screen();
             game.RunOneFrame();
             var screen = (ID_Screen)game.StageLayer[1];
-            Harness.RunWithInput(game, () => { foreach (var k in new[] { "a", "n", "n", "a" }) Harness.Key(k); }, () =>
+            Harness.RunWithInput(game, () => { foreach (var k in new[] { "a", "n", "F1", "KP_1", "n", "a" }) Harness.Key(k); }, () =>
             {
                 if (screen.NameInput.Text != "anna") return false;
                 Harness.Find<StartButtonNewUser>(screen).handleLeftClick();

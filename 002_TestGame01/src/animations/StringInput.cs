@@ -80,9 +80,10 @@ namespace TestGame01.animations
 							}
 							else
 							{
-								// Digit keys have codes 48 to 57, so they map to '0' to '9'.
+								// Digit keys have codes 48 to 57, so they map to '0' to '9'; other keys
+								// (keypad, function keys) add nothing.
 								char code = (char) x;
-								if (char.IsLetterOrDigit(code))
+								if (x >= 48 && x <= 57)
 								{
 									_inputText = _inputText + code;
 								}
@@ -114,13 +115,13 @@ namespace TestGame01.animations
 								{
 									int keyCode = (int) key;
 									char code = (char) keyCode;
-									if (char.IsLetterOrDigit(code))
+									if ((keyCode >= 65 && keyCode <= 90) || (keyCode >= 48 && keyCode <= 57))
 									{
 										_inputText = _inputText + code;
 									}
 
 									//preserve space character: this had to be done above; otherwise, space adds an extra letter for no reason
-									if (Keyboard.GetState().IsKeyDown(Keys.Space))
+									if (key == Keys.Space)
 									{
 										_inputText += " ";
 									}
@@ -128,7 +129,7 @@ namespace TestGame01.animations
 
 
 								//clear a chr. from string
-								if (Keyboard.GetState().IsKeyDown(Keys.Back) &&
+								if (key == Keys.Back &&
 									 _inputText.Length > 0)
 									_inputText = _inputText.Substring(0, _inputText.Length - 1);
 							}

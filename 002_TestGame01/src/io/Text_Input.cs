@@ -42,9 +42,12 @@ namespace TestGame01.io {
 
                     // The text is capped at 15 characters; keys pressed after that are ignored.
                     if(InputText.Length < 15) {          //avg. texts at about 10-15 chars long
-                        // The Keys value is cast straight to a char. For letter keys the enum
-                        // value matches the uppercase ASCII code, so A gives 'A'.
-                        InputText = InputText + (char) lastKey;
+                        // The Keys value is cast straight to a char. For letter, digit and space
+                        // keys the enum value matches the ASCII code, so A gives 'A'; other keys
+                        // add nothing.
+                        if((lastKey >= Keys.A && lastKey <= Keys.Z) || (lastKey >= Keys.D0 && lastKey <= Keys.D9) || lastKey == Keys.Space) {
+                            InputText = InputText + (char) lastKey;
+                        }
                         return;
                     }
                     else {
