@@ -267,8 +267,8 @@ namespace TestGame01
 					}
 					foreach (Text2D txt in stage.Texts2D)
 					{
-						// Texts use layer i+1 with a divisor of 10, so they sort above objects of
-						// the same stage.
+						// Texts use layer i+1 less half a layer, so they sort above objects of the
+						// same stage and below those of the next.
 						drawText(txt,i + 1);
 					}
 					}
@@ -357,13 +357,13 @@ namespace TestGame01
 		private void drawText(Text2D text, int layer){
 			//Draw Text
 			if(text.Visible){
-				// layer/10 is integer division, so layers 1 to 9 all add 0 and only layer 10 adds
-				// 1; text depth is then mostly LayerDepth/100 plus 0.1.
-				spriteBatch.DrawString(this.Content.Load<SpriteFont>("fonts/"+text.FontName), text.Text, new Vector2(text.PosX,text.PosY), text.Tone, text.Angle, new Vector2(0, 0), new Vector2(text.ScaleX,text.ScaleY), text.SpriteEffect, layer / 10 + text.LayerDepth / 100+0.1f);
+				// Depth is layer/100 plus LayerDepth/1000, less 0.005; layer 2 (stage 1) gives 0.015
+				// to 0.016.
+				spriteBatch.DrawString(this.Content.Load<SpriteFont>("fonts/"+text.FontName), text.Text, new Vector2(text.PosX,text.PosY), text.Tone, text.Angle, new Vector2(0, 0), new Vector2(text.ScaleX,text.ScaleY), text.SpriteEffect, layer / 100f + text.LayerDepth / 1000 - 0.005f);
 				//Shadow
 				if(text.Shadow == true){
 					// The shadow is offset by 2 px and sorted just behind its text.
-					spriteBatch.DrawString(this.Content.Load<SpriteFont>("fonts/"+text.FontName), text.Text, new Vector2(text.PosX+2,text.PosY+2), new Color(16,16,16), text.Angle, new Vector2(0, 0), new Vector2(text.ScaleX,text.ScaleY), text.SpriteEffect, layer / 10 + text.LayerDepth / 100 + 0.1f - 0.00001f);
+					spriteBatch.DrawString(this.Content.Load<SpriteFont>("fonts/"+text.FontName), text.Text, new Vector2(text.PosX+2,text.PosY+2), new Color(16,16,16), text.Angle, new Vector2(0, 0), new Vector2(text.ScaleX,text.ScaleY), text.SpriteEffect, layer / 100f + text.LayerDepth / 1000 - 0.005f - 0.00001f);
 				}
 			}
 		}
