@@ -68,11 +68,11 @@ namespace TestGame01.io
 
                 if (dats.Length != 0)
                 {
-                    // Contains matches whole lines, so a name equal to a stored number or to "---"
-                    // would be found at the wrong line.
-                    if (datsAll.Contains(newUser.Name))
+                    // Only the first line of each 14-line record holds a name, so only those are
+                    // compared; a name equal to a stored number is not found at a value line.
+                    if (datsAll.Where((line, n) => n % 14 == 0).Contains(newUser.Name))
                     {
-                        for (int u = 0; u < datsAll.Length; u++) 
+                        for (int u = 0; u < datsAll.Length; u += 14) 
                         {
                             if (datsAll[u] == newUser.Name)
                             {
@@ -123,9 +123,9 @@ namespace TestGame01.io
 
                 if (dats.Length != 0)
                 {
-                    if (dats.Contains(name))
+                    if (dats.Where((line, n) => n % 14 == 0).Contains(name))
                     {
-                        for (int c = 0; c < dats.Length; c++)
+                        for (int c = 0; c < dats.Length; c += 14)
                         {
                             if (dats[c] == name)
                             {
