@@ -45,7 +45,7 @@ namespace TestGame01.animations
                 }
 
                 //Framespezifische Aktion ausführen
-                if (_ticker > _offset && _ticker < (_offset + _duration))
+                if (_ticker > _offset && _ticker <= (_offset + _duration))
                 {
                     frameEffect();
                 }

@@ -60,11 +60,11 @@ namespace TestGame01.animations
 
                 //prevent mouth repetition
                 if (lastMouth == counter) { 
-                    // lastMouthCount is never reset when the mouth changes, so once it passes 2,
-                    // every later repeat forces a redraw.
                     lastMouthCount++; 
                 } else {
+                    // A new mouth has now been shown once.
                     lastMouth = counter; 
+                    lastMouthCount = 1;
                 }
             } 
         }

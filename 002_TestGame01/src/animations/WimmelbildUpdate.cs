@@ -61,7 +61,10 @@ namespace TestGame01.animations
                 {
                     f.Clickable = false;
                 }
-                _parent.Texts2D.Add(_parent.LoseText);
+                if (!_parent.Texts2D.Contains(_parent.LoseText))
+                {
+                    _parent.Texts2D.Add(_parent.LoseText);
+                }
                   _parent.EndCounter -= 1;
 
             }

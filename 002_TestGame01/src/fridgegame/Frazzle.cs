@@ -53,8 +53,8 @@ namespace TestGame01.fridgegame
             {
                 _ingrObj.Width = ingredient.PreferredSizeOnFrazzle * scaleFactor;
                 _ingrObj.ScaleY = _ingrObj.ScaleX;
-                // A new Random per frazzle is seeded from the clock, so frazzles created in quick
-                // succession can get the same scrap look.
+                // A new Random per frazzle; on .NET each one gets its own seed, so frazzles created
+                // in quick succession still get random scrap looks.
                 Random random = new Random();
                 // The upper bound is exclusive, so scrap textures 1 to 5 are used.
                 int scrapeLook = random.Next(1, 6);

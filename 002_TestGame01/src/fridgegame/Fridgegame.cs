@@ -370,9 +370,9 @@ namespace TestGame01.fridgegame
             _paper.Angle = (float)Math.PI * 0.5f;
             _drawable2Ds.Add(_paper);
 
-            // The initial text is fixed. Any change to the count is made by code outside this
-            // method.
-            _foundObjectsText = new Text2D("0 / 86", GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2 - 405, GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2 - 295, Color.White);
+            // The total is the number of ingredients that createRandomFrazzles keeps. Any change
+            // to the count is made by code outside this method.
+            _foundObjectsText = new Text2D("0 / " + _difficulty * 15, GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2 - 405, GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2 - 295, Color.White);
             _foundObjectsText.LayerDepth = 0.5f;
             _foundObjectsText.Shadow = true;
             _texts2D.Add(_foundObjectsText);

@@ -86,7 +86,7 @@ namespace TestGame01.fridgegame
 
             // Show TutorialBalloon1
             TestGame01.objects.Object2D balloon = new TestGame01.objects.Object2D(_parent.ParentGame.Content.Load<Texture2D>("tutorialTexts/fridgeTut0"),
-                helper.PosX + 126 - _parent.ParentGame.Content.Load<Texture2D>("tutorialTexts/wimmelTut0").Width - 100, helper.PosY - 37);
+                helper.PosX + 126 - _parent.ParentGame.Content.Load<Texture2D>("tutorialTexts/fridgeTut0").Width - 100, helper.PosY - 37);
             // A rotation centre of 0,0 makes PosX/PosY the balloon's top-left corner, which the
             // weiter button and the later balloon moves rely on.
             balloon.RotationCenterX = 0;

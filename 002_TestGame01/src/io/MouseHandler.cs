@@ -354,7 +354,7 @@ namespace TestGame01.io{
         }
         public bool leftDragReleased()
         {
-            if (((_leftButton.DownFrames > _maxClickDuration) || (((_leftButton.FirstState.X - Mouse.GetState().X) < -10) || ((_leftButton.FirstState.X - Mouse.GetState().X) > 10)) || (((_leftButton.FirstState.Y - Mouse.GetState().Y) < -10) || ((_leftButton.FirstState.Y - Mouse.GetState().Y) > 10))) && (_leftButton.Released == true))
+            if (((_leftButton.DownFrames > _maxClickDuration) || (((_leftButton.FirstState.X - Mouse.GetState().X) < -10) || ((_leftButton.FirstState.X - Mouse.GetState().X) > 10)) || (((_leftButton.FirstState.Y - Mouse.GetState().Y) < -10) || ((_leftButton.FirstState.Y - Mouse.GetState().Y) > 10))) && (_leftButton.Released == true) && (_leftButton.DownFrames != 0))
             {
                 return true;
             }

@@ -163,9 +163,8 @@ namespace TestGame01.memory
             while (pickedIngrCount < w * h / 2)
             {
                 int randomIndex = gen.Next(ingrCount);
-                // The index array starts filled with zeros, so index 0 always counts as already
-                // picked and can never be chosen.
-                if (pickedIngredientIndexes.Contains(randomIndex)
+                // Only the pickIndex entries filled so far count as picked.
+                if (pickedIngredientIndexes.Take(pickIndex).Contains(randomIndex)
                     || !(lexicon.IngredientCollection.Instance.AllIngredients[randomIndex].Tags.Contains("Gemüse") ||
                         lexicon.IngredientCollection.Instance.AllIngredients[randomIndex].Tags.Contains("Obst")))
                     continue;
