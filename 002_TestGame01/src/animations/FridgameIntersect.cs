@@ -348,7 +348,7 @@ namespace TestGame01.animations {
             }
             _parentFridgegame.FoundObjects = successCountCit + successCountDrinks + successCountFruit + successCountMeat + successCountMilk + successCountSweet + successCountVeg;
 
-            float PercentToFull = ((float)_parentFridgegame.FoundObjects / (float)_parentFridgegame.ThreadedFrazzles().Count);
+            float PercentToFull = (float)_parentFridgegame.FoundObjects / _parentFridgegame.ThreadedFrazzles().Count;
             _parentFridgegame.FoundObjectsText.Text = _parentFridgegame.FoundObjects + " / " + _parentFridgegame.ThreadedFrazzles().Count;
             // Splits progress into six steps of 40. For example, 50% gives 120 / 40 = 3, so the
             // colour is (120, 120, 0), moving from red to green.

@@ -39,8 +39,8 @@ namespace TestGame01.animations
         {
             // Example: original 1, factor 2, 30 of 60 frames past the offset gives scale 1.5. The
             // scale is read once in the constructor.
-            _animatedObject.ScaleX = _originalScaleX + (_originalScaleX * (_zoomFactor - 1.0f) * (((float)_ticker - (float)_offset) / (float)_duration));
-            _animatedObject.ScaleY = _originalScaleY + (_originalScaleY * (_zoomFactor - 1.0f) * (((float)_ticker - (float)_offset) / (float)_duration));
+            _animatedObject.ScaleX = _originalScaleX + (_originalScaleX * (_zoomFactor - 1.0f) * ((_ticker - _offset) / (float)_duration));
+            _animatedObject.ScaleY = _originalScaleY + (_originalScaleY * (_zoomFactor - 1.0f) * ((_ticker - _offset) / (float)_duration));
         }
     }
 }

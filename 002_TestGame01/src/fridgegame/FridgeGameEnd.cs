@@ -29,7 +29,7 @@ namespace TestGame01.fridgegame
         {
             // This is the share of frazzles found. A round counts as won at 80 % or more, for
             // example 8 of 10.
-            float foundLevel = ((float)_parentFridgegame.FoundObjects / (float)_parentFridgegame.ThreadedFrazzles().Count);
+            float foundLevel = (float)_parentFridgegame.FoundObjects / _parentFridgegame.ThreadedFrazzles().Count;
             // Applause starts 80 ticks into the animation, and only on a win.
             if (_ticker == _offset + 10 * 8 && foundLevel >= 0.8)
             {

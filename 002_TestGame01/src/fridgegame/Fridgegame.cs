@@ -224,11 +224,11 @@ namespace TestGame01.fridgegame
                 // The animated object is null, so each member keeps its own thread instead of
                 // having it overwritten. Slot 2 is never filled and is skipped by the null checks.
                 _threadedFrazzles[i].ThreadMove = new AggregatedAnimation2D(null, 6, (int)(i * 220 / speed), -1);
-                ((AggregatedAnimation2D)_threadedFrazzles[i].ThreadMove).MemberAnimations[0] = new ConstantMotion2D(_threadedFrazzles[i].Thread, 0, (int)(600 / speed), speed, 0);
-                ((AggregatedAnimation2D)_threadedFrazzles[i].ThreadMove).MemberAnimations[1] = new ConstantMotion2D(_threadedFrazzles[i].Thread, (int)(600 / speed), (int)(45 / speed), speed / 5, 0);
-                ((AggregatedAnimation2D)_threadedFrazzles[i].ThreadMove).MemberAnimations[3] = new LayerDepthChange(_threadedFrazzles[i].Thread, (int)(645 / speed), _threadedFrazzles[i].Thread.LayerDepth - 0.01f);
-                ((AggregatedAnimation2D)_threadedFrazzles[i].ThreadMove).MemberAnimations[4] = new ConstantMotion2D(_threadedFrazzles[i].Thread, (int)(645 / speed), (int)(20 / speed), -speed / 5, 0);
-                ((AggregatedAnimation2D)_threadedFrazzles[i].ThreadMove).MemberAnimations[5] = new ConstantMotion2D(_threadedFrazzles[i].Thread, (int)(665 / speed), (int)(605 / speed), -speed, 0);
+                _threadedFrazzles[i].ThreadMove.MemberAnimations[0] = new ConstantMotion2D(_threadedFrazzles[i].Thread, 0, (int)(600 / speed), speed, 0);
+                _threadedFrazzles[i].ThreadMove.MemberAnimations[1] = new ConstantMotion2D(_threadedFrazzles[i].Thread, (int)(600 / speed), (int)(45 / speed), speed / 5, 0);
+                _threadedFrazzles[i].ThreadMove.MemberAnimations[3] = new LayerDepthChange(_threadedFrazzles[i].Thread, (int)(645 / speed), _threadedFrazzles[i].Thread.LayerDepth - 0.01f);
+                _threadedFrazzles[i].ThreadMove.MemberAnimations[4] = new ConstantMotion2D(_threadedFrazzles[i].Thread, (int)(645 / speed), (int)(20 / speed), -speed / 5, 0);
+                _threadedFrazzles[i].ThreadMove.MemberAnimations[5] = new ConstantMotion2D(_threadedFrazzles[i].Thread, (int)(665 / speed), (int)(605 / speed), -speed, 0);
 
                 _animations.Add(_threadedFrazzles[i].ThreadMove);
                 _threadedFrazzles[i].ThreadMove.Active = true;

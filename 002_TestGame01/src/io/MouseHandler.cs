@@ -74,12 +74,12 @@ namespace TestGame01.io{
                                         // and the object depth adds a hundredth, so a higher layer
                                         // usually wins. Example: layer 2, depth 0.5 gives 0.205;
                                         // layer 1, depth 5 gives 0.15.
-                                        _lastLayerDepth = (o.LayerDepth / 100f) + ((float)i / 10f);
+                                        _lastLayerDepth = (o.LayerDepth / 100f) + (i / 10f);
                                     }
-                                    else if ((o.LayerDepth / 100f) + ((float)i / 10f) >= _lastLayerDepth)
+                                    else if ((o.LayerDepth / 100f) + (i / 10f) >= _lastLayerDepth)
                                     {
                                         _hoveredObject = o;
-                                        _lastLayerDepth = (o.LayerDepth / 100f) + ((float)i / 10f);
+                                        _lastLayerDepth = (o.LayerDepth / 100f) + (i / 10f);
                                     }
                                 }
                             }
@@ -106,18 +106,18 @@ namespace TestGame01.io{
                             {
                                 // Uses the live cursor position at release, not the position when
                                 // the button went down.
-                                if (o.surroundingRect().Contains(new Point((int)Mouse.GetState().X, (int)Mouse.GetState().Y)))
+                                if (o.surroundingRect().Contains(new Point(Mouse.GetState().X, Mouse.GetState().Y)))
                                 {
                                     if (_targetObject == null)
                                     {
                                         _targetObject = o;
-                                        _lastLayerDepth = (o.LayerDepth / 100f) + ((float)i / 10f);
+                                        _lastLayerDepth = (o.LayerDepth / 100f) + (i / 10f);
 
                                     }
-                                    else if ((o.LayerDepth / 100f) + ((float)i / 10f) >= _lastLayerDepth)
+                                    else if ((o.LayerDepth / 100f) + (i / 10f) >= _lastLayerDepth)
                                     {
                                         _targetObject = o;
-                                        _lastLayerDepth = (o.LayerDepth / 100f) + ((float)i / 10f);
+                                        _lastLayerDepth = (o.LayerDepth / 100f) + (i / 10f);
                                     }
                                 }
                             }
@@ -169,13 +169,13 @@ namespace TestGame01.io{
                                         if (_targetObject == null)
                                         {
                                             _targetObject = o;
-                                            _lastLayerDepth = (o.LayerDepth / 100f) + ((float)i / 10f);
+                                            _lastLayerDepth = (o.LayerDepth / 100f) + (i / 10f);
 
                                         }
-                                        else if ((o.LayerDepth / 100f) + ((float)i / 10f) >= _lastLayerDepth)
+                                        else if ((o.LayerDepth / 100f) + (i / 10f) >= _lastLayerDepth)
                                         {
                                             _targetObject = o;
-                                            _lastLayerDepth = (o.LayerDepth / 100f) + ((float)i / 10f);
+                                            _lastLayerDepth = (o.LayerDepth / 100f) + (i / 10f);
                                         }
                                     }
                                 }
@@ -221,18 +221,18 @@ namespace TestGame01.io{
                         {
                             if (o.Clickable == true)
                             {
-                                if (o.surroundingRect().Contains(new Point((int)Mouse.GetState().X, (int)Mouse.GetState().Y)))
+                                if (o.surroundingRect().Contains(new Point(Mouse.GetState().X, Mouse.GetState().Y)))
                                 {
                                     if (_targetObject == null)
                                     {
                                         _targetObject = o;
-                                        _lastLayerDepth = (o.LayerDepth / 100f) + ((float)i / 10f);
+                                        _lastLayerDepth = (o.LayerDepth / 100f) + (i / 10f);
 
                                     }
-                                    else if ((o.LayerDepth / 100f) + ((float)i / 10f) >= _lastLayerDepth)
+                                    else if ((o.LayerDepth / 100f) + (i / 10f) >= _lastLayerDepth)
                                     {
                                         _targetObject = o;
-                                        _lastLayerDepth = (o.LayerDepth / 100f) + ((float)i / 10f);
+                                        _lastLayerDepth = (o.LayerDepth / 100f) + (i / 10f);
                                     }
                                 }
                             }
@@ -278,13 +278,13 @@ namespace TestGame01.io{
                                         if (_targetObject == null)
                                         {
                                             _targetObject = o;
-                                            _lastLayerDepth = (o.LayerDepth / 100f) + ((float)i / 10f);
+                                            _lastLayerDepth = (o.LayerDepth / 100f) + (i / 10f);
 
                                         }
-                                        else if ((o.LayerDepth / 100f) + ((float)i / 10f) >= _lastLayerDepth)
+                                        else if ((o.LayerDepth / 100f) + (i / 10f) >= _lastLayerDepth)
                                         {
                                             _targetObject = o;
-                                            _lastLayerDepth = (o.LayerDepth / 100f) + ((float)i / 10f);
+                                            _lastLayerDepth = (o.LayerDepth / 100f) + (i / 10f);
                                         }
                                     }
                                 }
@@ -383,7 +383,7 @@ namespace TestGame01.io{
 			// The cursor position used for hover is frozen during any press or drag.
 			if((_targetObject == null) && (_leftButton.Released == true) && (_rightButton.Released == true) && (_leftButton.DownFrames == 0) && (_rightButton.DownFrames == 0)) {
                 lastMousePosition = currentMousePostion;
-                currentMousePostion = new Vector2(Mouse.GetState().X, (float)Mouse.GetState().Y);
+                currentMousePostion = new Vector2(Mouse.GetState().X, Mouse.GetState().Y);
 			}
 			// Left button state is updated before right; the right button is only tracked on ticks
 			// where the left is up.

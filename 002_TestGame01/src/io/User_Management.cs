@@ -147,7 +147,7 @@ namespace TestGame01.io
                 if (statuses.Length != 0)
                 {
                     // Read the User from a file and submit this to 
-                    loadUser = new User(statuses[0], (int)System.Convert.ToInt16(statuses[1]), (int)System.Convert.ToInt16(statuses[2]), (int)System.Convert.ToInt16(statuses[3]), (int)System.Convert.ToInt16(statuses[4]), (int)System.Convert.ToInt16(statuses[5]), (int)System.Convert.ToInt16(statuses[6]), (int)System.Convert.ToInt16(statuses[7]), (int)System.Convert.ToInt16(statuses[8]), (int)System.Convert.ToInt16(statuses[9]), (int)System.Convert.ToInt16(statuses[10]), (int)System.Convert.ToInt16(statuses[11]), (int)System.Convert.ToInt16(statuses[12]));
+                    loadUser = new User(statuses[0], System.Convert.ToInt16(statuses[1]), System.Convert.ToInt16(statuses[2]), System.Convert.ToInt16(statuses[3]), System.Convert.ToInt16(statuses[4]), System.Convert.ToInt16(statuses[5]), System.Convert.ToInt16(statuses[6]), System.Convert.ToInt16(statuses[7]), System.Convert.ToInt16(statuses[8]), System.Convert.ToInt16(statuses[9]), System.Convert.ToInt16(statuses[10]), System.Convert.ToInt16(statuses[11]), System.Convert.ToInt16(statuses[12]));
                 }
             }
 

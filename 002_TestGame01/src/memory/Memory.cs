@@ -94,7 +94,7 @@ namespace TestGame01.memory
 
             Object2D paper = new Object2D(base._parentGame.Content.Load<Texture2D>("decoration/wimmelbild/paper"), (GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2 - 350), (GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2 - 285), 150);
             paper.LayerDepth = .4f;
-            paper.Angle = (float)((90) * Math.PI / 180);
+            paper.Angle = (float)(90 * Math.PI / 180);
             _drawable2Ds.Add(paper);
 
             // Show stars for activated difficulty levels

@@ -54,10 +54,10 @@ namespace TestGame01.memory
             _sourceRectangle = new Rectangle(0, 0, _frontTexture.Width, _frontTexture.Height);
             _rotationCenterX = _sourceRectangle.Width / 2;
             _rotationCenterY = _sourceRectangle.Height / 2;
-            _angle = (float)(Math.PI); //card is turned at the start of the game
+            _angle = (float)Math.PI; //card is turned at the start of the game
             // Card size shrinks as the grid grows. For example, with 4 rows in AllCards the height
             // is 600 / 6 = 100, and the card is kept square.
-            Height = 600 / ((parent.AllCards.GetLength(0)) + 2);
+            Height = 600 / (parent.AllCards.GetLength(0) + 2);
             Width = Height;
 
             AggregatedAnimation2D leftClickAnimation = new AggregatedAnimation2D(null, 2, 0, 40);

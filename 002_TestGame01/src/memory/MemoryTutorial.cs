@@ -27,7 +27,7 @@ namespace TestGame01.memory {
         private AggregatedAnimation2D animation3;
         private Helper _helper;
 
-        new internal Memory ParentMemory {
+        internal Memory ParentMemory {
             get { return _parentMemory; }
             set { _parentMemory = value; }
         }

@@ -35,7 +35,7 @@ namespace TestGame01.objects
             {
                 // Offsets are from the screen centre, so the buttons frame a 1026 by 600 area
                 // regardless of resolution, e.g. on 1920x1080 this lands at (447, 240).
-                EndButton exit = new EndButton(_parentGame.Content.Load<Texture2D>("decoration/menu/exit"), (int)_parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 513, (int)_parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 - 300, _parentGame);
+                EndButton exit = new EndButton(_parentGame.Content.Load<Texture2D>("decoration/menu/exit"), _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 513, _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 - 300, _parentGame);
                 // A zero rotation center makes PosX/PosY the top-left corner, matching the
                 // centre-based offsets above.
                 exit.RotationCenterX = 0;
@@ -46,8 +46,8 @@ namespace TestGame01.objects
             }
             else {
                 KitchenStartButton exit = new KitchenStartButton(_parentGame.Content.Load<Texture2D>("decoration/menu/exit"),
-                 (int)_parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 513,
-                 (int)_parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 - 300, _parentGame,stopMusic);
+                 _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 513,
+                 _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 - 300, _parentGame,stopMusic);
                 exit.RotationCenterX = 0;
                 exit.RotationCenterY = 0;
                 exit.LayerDepth = 0.999f;
@@ -61,14 +61,14 @@ namespace TestGame01.objects
             if (_parentGame.SoundMuted)
             {
                 sound = new SoundButton(_parentGame.Content.Load<Texture2D>("decoration/menu/mute"),
-                (int)_parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 513,
-                (int)_parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 + 302, parentGame);
+                _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 513,
+                _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 + 302, parentGame);
             }
             else
             {
                 sound = new SoundButton(_parentGame.Content.Load<Texture2D>("decoration/menu/sound"),
-                    (int)_parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 513,
-                    (int)_parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 + 302, parentGame);
+                    _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 513,
+                    _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 + 302, parentGame);
             }
 
             // Repeats the mute texture choice already made above, so the texture still matches the

@@ -32,7 +32,7 @@ namespace TestGame01.wimmelbild
             set { _successAnimation = value; }
         }
 
-        public Frazzle2(Wimmelbild parent, Ingredient ingredient, float scaleFactor, int posX, int posY) : base(parent.ParentGame.Content.Load<Texture2D>(ingredient.StandardTexture), (float)posX, (float)posY)
+        public Frazzle2(Wimmelbild parent, Ingredient ingredient, float scaleFactor, int posX, int posY) : base(parent.ParentGame.Content.Load<Texture2D>(ingredient.StandardTexture), posX, posY)
         {
             _parentGame = parent;
             _ingredient = ingredient;
@@ -106,7 +106,7 @@ namespace TestGame01.wimmelbild
                         if (!_parentGame.ParentGame.SoundMuted) { success.Play(0.7f, -0.3f, 0); }
 
                         //load and animate "+2"
-                        Object2D preis2 = new Object2D(_parentGame.ParentGame.Content.Load<Texture2D>("decoration/wimmelbild/+2"), (float)Mouse.GetState().X, (float)Mouse.GetState().Y);
+                        Object2D preis2 = new Object2D(_parentGame.ParentGame.Content.Load<Texture2D>("decoration/wimmelbild/+2"), Mouse.GetState().X, Mouse.GetState().Y);
                         preis2.Visible = false;
                         preis2.LayerDepth = 0.97f;
                         _parentGame.Drawable2Ds.Add(preis2);
@@ -137,7 +137,7 @@ namespace TestGame01.wimmelbild
                             if (!_parentGame.ParentGame.SoundMuted) { failsound.Play(0.5f, 0f, 0); }
 
                             //load and animate "-10"
-                            Object2D verlust10 = new Object2D(_parentGame.ParentGame.Content.Load<Texture2D>("decoration/wimmelbild/-10"), (float)Mouse.GetState().X, (float)Mouse.GetState().Y);
+                            Object2D verlust10 = new Object2D(_parentGame.ParentGame.Content.Load<Texture2D>("decoration/wimmelbild/-10"), Mouse.GetState().X, Mouse.GetState().Y);
                             verlust10.Visible = false;
                             verlust10.LayerDepth = 0.97f;
                             _parentGame.Drawable2Ds.Add(verlust10);
@@ -215,7 +215,7 @@ namespace TestGame01.wimmelbild
                         if (!_parentGame.ParentGame.SoundMuted) { success.Play(0.7f, -0.3f, 0); }
 
                         //load and animate "+2" beim Wimmelbild
-                        Object2D preis2 = new Object2D(_parentGame.ParentGame.Content.Load<Texture2D>("decoration/wimmelbild/+2"), (float)Mouse.GetState().X, (float)Mouse.GetState().Y);
+                        Object2D preis2 = new Object2D(_parentGame.ParentGame.Content.Load<Texture2D>("decoration/wimmelbild/+2"), Mouse.GetState().X, Mouse.GetState().Y);
                         preis2.Visible = false;
                         preis2.LayerDepth = 0.97f;
                         _parentGame.Drawable2Ds.Add(preis2);
@@ -247,7 +247,7 @@ namespace TestGame01.wimmelbild
                             if (!_parentGame.ParentGame.SoundMuted) { failsound.Play(0.5f, 0, 0); }
 
                             //load and animate "-10"
-                            Object2D verlust10 = new Object2D(_parentGame.ParentGame.Content.Load<Texture2D>("decoration/wimmelbild/-10"), (float)Mouse.GetState().X, (float)Mouse.GetState().Y);
+                            Object2D verlust10 = new Object2D(_parentGame.ParentGame.Content.Load<Texture2D>("decoration/wimmelbild/-10"), Mouse.GetState().X, Mouse.GetState().Y);
                             verlust10.Visible = false;
                             verlust10.LayerDepth = 0.97f;
                             _parentGame.Drawable2Ds.Add(verlust10);

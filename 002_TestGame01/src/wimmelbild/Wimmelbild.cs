@@ -183,20 +183,20 @@ namespace TestGame01.wimmelbild
             timePaper.LayerDepth = 0.4f;
             // A quarter turn (pi / 2 radians) stands this second paper upright behind the time
             // display.
-            timePaper.Angle = ((float)Math.PI / 2f);
+            timePaper.Angle = (float)Math.PI / 2f;
             _drawable2Ds.Add(timePaper);
             _music = _parentGame.Content.Load<Song>("sounds/sbirri");
             MediaPlayer.Play(_music);
             // Registered after PauseGame, so both animations are in _animations and active from
             // the first tick.
             TestGame01.animations.WimmelbildUpdate update = new TestGame01.animations.WimmelbildUpdate(this, foreground);
-            _animations.Add(((TestGame01.animations.Animation2D)(update)));
+            _animations.Add(update);
             update.Active = true;
             // Gives a button row 270 pixels below the screen centre.
-            int buttonY = (((parent.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2) + 300) - 30);
+            int buttonY = parent.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 + 300 - 30;
             // The three difficulty blocks differ only in which stars are filled ("star") and which
             // are hollow ("star_inv"). The filled stars run up to the current difficulty.
-            if ((_difficulty == 1))
+            if (_difficulty == 1)
             {
                 TestGame01.objects.WimmelbildStartButton button1 = new TestGame01.objects.WimmelbildStartButton(parent.Content.Load<Texture2D>("decoration/star"), ((parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2) - 60), buttonY, _parentGame, 1);
                 _drawable2Ds.Add(button1);
@@ -209,19 +209,19 @@ namespace TestGame01.wimmelbild
                 button3.Shadow = true;
                 // Game2 is the player's saved progress. Star 2 unlocks at Game2 >= 1 and star 3 at
                 // Game2 >= 2. A locked star keeps its alpha but is tinted black.
-                if ((_parentGame.CurrentUser.Game2 < 1))
+                if (_parentGame.CurrentUser.Game2 < 1)
                 {
                     button2.Clickable = false;
-                    button2.Tone = new Color(0, 0, 0, ((int)(button2.Tone.A)));
+                    button2.Tone = new Color(0, 0, 0, (int)button2.Tone.A);
                 }
-                if ((_parentGame.CurrentUser.Game2 < 2))
+                if (_parentGame.CurrentUser.Game2 < 2)
                 {
                     button3.Clickable = false;
-                    button3.Tone = new Color(0, 0, 0, ((int)(button3.Tone.A)));
+                    button3.Tone = new Color(0, 0, 0, (int)button3.Tone.A);
                 }
             }
             // At difficulty 2 star 2 was reachable, so only star 3 is still checked.
-            if ((_difficulty == 2))
+            if (_difficulty == 2)
             {
                 TestGame01.objects.WimmelbildStartButton button1 = new TestGame01.objects.WimmelbildStartButton(parent.Content.Load<Texture2D>("decoration/star"), ((parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2) - 60), buttonY, _parentGame, 1);
                 _drawable2Ds.Add(button1);
@@ -232,14 +232,14 @@ namespace TestGame01.wimmelbild
                 button1.Shadow = true;
                 button2.Shadow = true;
                 button3.Shadow = true;
-                if ((_parentGame.CurrentUser.Game2 < 2))
+                if (_parentGame.CurrentUser.Game2 < 2)
                 {
                     button3.Clickable = false;
-                    button3.Tone = new Color(0, 0, 0, ((int)(button3.Tone.A)));
+                    button3.Tone = new Color(0, 0, 0, (int)button3.Tone.A);
                 }
             }
             // Difficulty 3 needs Game2 >= 2, so no star is locked here.
-            if ((_difficulty == 3))
+            if (_difficulty == 3)
             {
                 TestGame01.objects.WimmelbildStartButton button1 = new TestGame01.objects.WimmelbildStartButton(parent.Content.Load<Texture2D>("decoration/star"), ((parent.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2) - 60), buttonY, _parentGame, 1);
                 _drawable2Ds.Add(button1);
@@ -256,13 +256,13 @@ namespace TestGame01.wimmelbild
             // the slice length is in [0, Count - index1 - 1), so every slice stays inside the
             // list. When index1 is Count - 1, rand.Next(0) returns 0 and that pass reverses
             // nothing.
-            for (int shuffle = 0; (shuffle < 100); shuffle++)
+            for (int shuffle = 0; shuffle < 100; shuffle++)
             {
                 int index1 = rand.Next(_allIngredients.Count);
-                int index2 = rand.Next(((_allIngredients.Count - index1) - 1));
+                int index2 = rand.Next(_allIngredients.Count - index1 - 1);
                 _allIngredients.Reverse(index1, index2);
             }
-            for (int index = 0; (index < _allIngredients.Count); index++)
+            for (int index = 0; index < _allIngredients.Count; index++)
             {
                 Ingredient ingredient = _allIngredients[index];
                 // Only fruit, vegetables, meat, fish and cheese can become hidden items. Other
@@ -275,7 +275,7 @@ namespace TestGame01.wimmelbild
                 }
                 // Stops at exactly 2 * _itemsToFind picks. If the list runs out earlier, fewer are
                 // collected, and ElementAt in the next loop throws once index reaches that count.
-                if (_selectedIngredients.Count == (_itemsToFind * 2))
+                if (_selectedIngredients.Count == _itemsToFind * 2)
                 {
                     break;
                 }
@@ -295,8 +295,8 @@ namespace TestGame01.wimmelbild
                 // The 1e-6 step per index gives later items a slightly higher depth. The random
                 // jitter of up to ±5e-6 mixes the overlap order, so neither the decoys nor the
                 // wanted items are always drawn on top.
-                frazzle.LayerDepth += (index * 0.000001f);
-                frazzle.LayerDepth += ((float)(rand.NextDouble()) * 0.00001f - 0.000005f);
+                frazzle.LayerDepth += index * 0.000001f;
+                frazzle.LayerDepth += (float)rand.NextDouble() * 0.00001f - 0.000005f;
                 if (index >= _itemsToFind)
                 {
                     // ElementAt walks the linked list from its head, so each call costs O(index).
