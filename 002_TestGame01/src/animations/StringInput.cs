@@ -64,7 +64,7 @@ namespace TestGame01.animations
 					if (n == 1)
 					{
 						//take out the keyDown code
-						int x =((int) Keyboard.GetState().GetPressedKeys()[0]);
+						int x = (int)Keyboard.GetState().GetPressedKeys()[0];
 
 
 						if (MaxLength == -1 || _inputText.Length < MaxLength)
@@ -72,7 +72,7 @@ namespace TestGame01.animations
 
 							// Key codes 65 to 90 are A to Z; adding 32 gives lower case. Code 64
 							// is included and becomes '`', which is added as well.
-							if ((x >= 64 && x <= 90))
+							if (x >= 64 && x <= (int)Keys.Z)
 							{
 								char code = (char) (x + 32);
 								_inputText = _inputText + code;
@@ -83,7 +83,7 @@ namespace TestGame01.animations
 								// Digit keys have codes 48 to 57, so they map to '0' to '9'; other keys
 								// (keypad, function keys) add nothing.
 								char code = (char) x;
-								if (x >= 48 && x <= 57)
+								if (x >= (int)Keys.D0 && x <= (int)Keys.D9)
 								{
 									_inputText = _inputText + code;
 								}
@@ -113,9 +113,8 @@ namespace TestGame01.animations
 							{
 								if (MaxLength == -1 || _inputText.Length < MaxLength)
 								{
-									int keyCode = (int) key;
-									char code = (char) keyCode;
-									if ((keyCode >= 65 && keyCode <= 90) || (keyCode >= 48 && keyCode <= 57))
+									char code = (char) key;
+									if ((key >= Keys.A && key <= Keys.Z) || (key >= Keys.D0 && key <= Keys.D9))
 									{
 										_inputText = _inputText + code;
 									}

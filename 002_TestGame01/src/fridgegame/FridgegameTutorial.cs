@@ -204,8 +204,7 @@ namespace TestGame01.fridgegame
         /// </summary>
         public void nextAnimation(int count)
         {
-            int switchCase = count;
-            switch (switchCase)
+            switch (count)
             {
                 case 1:
                     weiter.LeftClickAnimation = animation1;
