@@ -30,11 +30,11 @@ namespace HauteCuisineTests
             int centre = GraphicsAdapterWidth() / 2;
             for (int i = 0; i < 600; i++)
             {
-                var item = fridge.ThreadedFrazzles().FirstOrDefault(t => filter(t) && t.Frazzle.Scrape.Dragable
-                    && t.Frazzle.Scrape.PosX > centre - 350 && t.Frazzle.Scrape.PosX < centre);
+                var item = fridge.ThreadedFrazzles().FirstOrDefault(t => filter(t) && t.Frazzle.Scrap.Dragable
+                    && t.Frazzle.Scrap.PosX > centre - 350 && t.Frazzle.Scrap.PosX < centre);
                 if (item != null)
                 {
-                    From = new Point((int)item.Frazzle.Scrape.PosX + 6, (int)item.Frazzle.Scrape.PosY);
+                    From = new Point((int)item.Frazzle.Scrap.PosX + 6, (int)item.Frazzle.Scrap.PosY);
                     Harness.Xdo($"mousemove {From.X} {From.Y}");
                     Harness.Xdo("mousedown 1");
                     return item;
@@ -77,8 +77,8 @@ namespace HauteCuisineTests
                 DropAt(new Point(GraphicsAdapterWidth() / 2 - 450, 150));
             }, () => true);
 
-            Assert.False(placed.Frazzle.Scrape.Visible || placed.Frazzle.Scrape.Dragable || placed.ThreadMove.Active);
-            Assert.True(missed.Frazzle.Scrape.Visible && missed.Frazzle.Scrape.Dragable && missed.ThreadMove.Active);
+            Assert.False(placed.Frazzle.Scrap.Visible || placed.Frazzle.Scrap.Dragable || placed.ThreadMove.Active);
+            Assert.True(missed.Frazzle.Scrap.Visible && missed.Frazzle.Scrap.Dragable && missed.ThreadMove.Active);
             Assert.Equal(1, fridge.FoundObjects);
             Assert.Equal("1 / 15", fridge.FoundObjectsText.Text);
             Assert.Equal(200f / 15, fridge.ProgressBar.ScaleX, 3);

@@ -67,8 +67,8 @@ namespace TestGame01
         //Nutzereingaben
 
         public bool MemoryTutorialDone { get {return _memoryTutorialDone;} set {_memoryTutorialDone = value;}}
-        public bool FridgeTutorial { get { return _fridgeTutorialDone; } set { _fridgeTutorialDone = value; } }
-        public bool WimmelTutorial { get { return _wimmelTutorialDone; } set { _wimmelTutorialDone = value; } }
+        public bool FridgeTutorialDone { get { return _fridgeTutorialDone; } set { _fridgeTutorialDone = value; } }
+        public bool WimmelTutorialDone { get { return _wimmelTutorialDone; } set { _wimmelTutorialDone = value; } }
         internal User CurrentUser { get { return currentUser; } set { currentUser = value; } }
         public string[] AllUser { get { return allUser; } set { allUser = value; } }
         public bool CursorVisible { get { return _cursorVisible; } set { _cursorVisible = value; } }
@@ -471,8 +471,8 @@ namespace TestGame01
         _stageLayer[1] = wimmelbild;
         _stageLayer[2] = menu;
 
-        // Uses the user's Game2 counter and the WimmelTutorial flag.
-        if (CurrentUser.Game2 == 0 && !WimmelTutorial)
+        // Uses the user's Game2 counter and the WimmelTutorialDone flag.
+        if (CurrentUser.Game2 == 0 && !WimmelTutorialDone)
         {
             WimmelbildTutorial tutorial = new WimmelbildTutorial(wimmelbild, menu);
 
@@ -493,8 +493,8 @@ namespace TestGame01
         _stageLayer[1] = fridge;
         _stageLayer[2] = menu;
 
-        // Uses the user's Game3 counter and the FridgeTutorial flag.
-        if (CurrentUser.Game3 == 0 && !FridgeTutorial)
+        // Uses the user's Game3 counter and the FridgeTutorialDone flag.
+        if (CurrentUser.Game3 == 0 && !FridgeTutorialDone)
         {
             fridgegame.FridgegameTutorial tutorial = new fridgegame.FridgegameTutorial(fridge, menu);
 

@@ -54,13 +54,13 @@ namespace TestGame01.animations {
                 if(previouslyDraggedObject != null) {
 
                     // Threadschleife, um jeden Gemüsekreis abzuprüfen
-                    foreach(ThreadedFrazzle tmp in _parentFridgegame.ThreadedFrazzles()) {
-                        // Only ingredients whose Scrape is the released object are checked. An
+                    foreach(ThreadedFrazzle threadedFrazzle in _parentFridgegame.ThreadedFrazzles()) {
+                        // Only ingredients whose Scrap is the released object are checked. An
                         // ingredient with several tags can match more than one compartment.
-                        if(previouslyDraggedObject == tmp.Frazzle.Scrape) {
+                        if(previouslyDraggedObject == threadedFrazzle.Frazzle.Scrap) {
                             
                             // fach1
-                            if(tmp.Frazzle.Ingredient.Tags.Contains("fach0")) {
+                            if(threadedFrazzle.Frazzle.Ingredient.Tags.Contains("fach0")) {
                                 Rectangle tmpRect = _parentFridgegame.FridgeVeggieBox.surroundingRect();
 
                                 if(tmpRect.Contains(new Point(lastX, lastY))) {
@@ -74,7 +74,7 @@ namespace TestGame01.animations {
                                         ingrX = (int)_parentFridgegame.FridgeVeggieBox.PosX + 40;
                                     }
                                     Object2D newObject = new Object2D(
-                                                    _parentFridgegame.ParentGame.Content.Load<Texture2D>(tmp.Frazzle.Ingredient.StandardTexture),
+                                                    _parentFridgegame.ParentGame.Content.Load<Texture2D>(threadedFrazzle.Frazzle.Ingredient.StandardTexture),
                                                     ingrX,
                                                     (int)_parentFridgegame.Fridge.PosY + 130);
 
@@ -83,19 +83,19 @@ namespace TestGame01.animations {
                                     // ones.
                                     newObject.LayerDepth = 0.22f + 0.0001f * successCountVeg;
 
-                                    newObject.Width = tmp.Frazzle.Ingredient.PreferredSizeOnFrazzle * 0.6f;
+                                    newObject.Width = threadedFrazzle.Frazzle.Ingredient.PreferredSizeOnFrazzle * 0.6f;
                                     newObject.ScaleY = newObject.ScaleX;
                                     newObject.PosY -= newObject.Height / 2;
 
                                     _parentFridgegame.Drawable2Ds.Add(newObject);
 
-                                    tmp.ThreadMove.Active = false;
-                                    tmp.Frazzle.IngrObj.Visible = false;
-                                    tmp.Frazzle.Scrape.Visible = false;
-                                    tmp.Thread.Visible = false;
+                                    threadedFrazzle.ThreadMove.Active = false;
+                                    threadedFrazzle.Frazzle.IngrObj.Visible = false;
+                                    threadedFrazzle.Frazzle.Scrap.Visible = false;
+                                    threadedFrazzle.Thread.Visible = false;
                                     // The item can no longer be dragged, so it is never counted
                                     // twice.
-                                    tmp.Frazzle.Scrape.Dragable = false;
+                                    threadedFrazzle.Frazzle.Scrap.Dragable = false;
 
                                     successCountVeg++;
                                     playSuccessSound();
@@ -103,7 +103,7 @@ namespace TestGame01.animations {
                             }
 
                             // fach2
-                            if(tmp.Frazzle.Ingredient.Tags.Contains("fach1")) {
+                            if(threadedFrazzle.Frazzle.Ingredient.Tags.Contains("fach1")) {
                                 Rectangle tmpRect = _parentFridgegame.FridgeVeggieBox.surroundingRect();
                                 // The meat shelf uses the veggie box rectangle moved 85 pixels up.
                                 tmpRect.Y = tmpRect.Y - 85;
@@ -117,23 +117,23 @@ namespace TestGame01.animations {
                                         ingrX = (int)_parentFridgegame.FridgeVeggieBox.PosX + 40;
                                     }
                                     Object2D newObject = new Object2D(
-                                                    _parentFridgegame.ParentGame.Content.Load<Texture2D>(tmp.Frazzle.Ingredient.StandardTexture),
+                                                    _parentFridgegame.ParentGame.Content.Load<Texture2D>(threadedFrazzle.Frazzle.Ingredient.StandardTexture),
                                                     ingrX,
                                                     (int)_parentFridgegame.Fridge.PosY + 60);
 
                                     newObject.LayerDepth = 0.22f + 0.0001f * successCountMeat;
 
-                                    newObject.Width = tmp.Frazzle.Ingredient.PreferredSizeOnFrazzle * 0.6f;
+                                    newObject.Width = threadedFrazzle.Frazzle.Ingredient.PreferredSizeOnFrazzle * 0.6f;
                                     newObject.ScaleY = newObject.ScaleX;
                                     newObject.PosY -= newObject.Height / 2;
 
                                     _parentFridgegame.Drawable2Ds.Add(newObject);
 
-                                    tmp.ThreadMove.Active = false;
-                                    tmp.Frazzle.IngrObj.Visible = false;
-                                    tmp.Frazzle.Scrape.Visible = false;
-                                    tmp.Thread.Visible = false;
-                                    tmp.Frazzle.Scrape.Dragable = false;
+                                    threadedFrazzle.ThreadMove.Active = false;
+                                    threadedFrazzle.Frazzle.IngrObj.Visible = false;
+                                    threadedFrazzle.Frazzle.Scrap.Visible = false;
+                                    threadedFrazzle.Thread.Visible = false;
+                                    threadedFrazzle.Frazzle.Scrap.Dragable = false;
 
                                     successCountMeat++;
                                     playSuccessSound();
@@ -141,7 +141,7 @@ namespace TestGame01.animations {
                             }
 
                             // fach3
-                            if(tmp.Frazzle.Ingredient.Tags.Contains("fach2")) {
+                            if(threadedFrazzle.Frazzle.Ingredient.Tags.Contains("fach2")) {
                                 Rectangle milkRect = new Rectangle((int)_parentFridgegame.Fridge.PosX - 80, (int)_parentFridgegame.Fridge.PosY - 110, 140, 80);
 
                                 if(milkRect.Contains(new Point(lastX, lastY))) {
@@ -156,23 +156,23 @@ namespace TestGame01.animations {
                                         ingrX = (int)_parentFridgegame.FridgeVeggieBox.PosX + 40;
                                     }
                                     Object2D newObject = new Object2D(
-                                                    _parentFridgegame.ParentGame.Content.Load<Texture2D>(tmp.Frazzle.Ingredient.StandardTexture),
+                                                    _parentFridgegame.ParentGame.Content.Load<Texture2D>(threadedFrazzle.Frazzle.Ingredient.StandardTexture),
                                                     ingrX,
                                                     (int)_parentFridgegame.Fridge.PosY - 25);
 
                                     newObject.LayerDepth = 0.22f + 0.0001f * successCountMilk;
 
-                                    newObject.Width = tmp.Frazzle.Ingredient.PreferredSizeOnFrazzle * 0.6f;
+                                    newObject.Width = threadedFrazzle.Frazzle.Ingredient.PreferredSizeOnFrazzle * 0.6f;
                                     newObject.ScaleY = newObject.ScaleX;
                                     newObject.PosY -= newObject.Height / 2;
 
                                     _parentFridgegame.Drawable2Ds.Add(newObject);
 
-                                    tmp.ThreadMove.Active = false;
-                                    tmp.Frazzle.IngrObj.Visible = false;
-                                    tmp.Frazzle.Scrape.Visible = false;
-                                    tmp.Thread.Visible = false;
-                                    tmp.Frazzle.Scrape.Dragable = false;
+                                    threadedFrazzle.ThreadMove.Active = false;
+                                    threadedFrazzle.Frazzle.IngrObj.Visible = false;
+                                    threadedFrazzle.Frazzle.Scrap.Visible = false;
+                                    threadedFrazzle.Thread.Visible = false;
+                                    threadedFrazzle.Frazzle.Scrap.Dragable = false;
 
                                     successCountMilk++;
                                     playSuccessSound();
@@ -180,34 +180,34 @@ namespace TestGame01.animations {
                             }
 
                             // fach4
-                            if(tmp.Frazzle.Ingredient.Tags.Contains("fach3")) {
+                            if(threadedFrazzle.Frazzle.Ingredient.Tags.Contains("fach3")) {
                                 Rectangle sweetRect = new Rectangle((int)_parentFridgegame.Fridge.PosX - 80, (int)_parentFridgegame.Fridge.PosY - 195, 140, 90);
 
                                 if(sweetRect.Contains(new Point(lastX, lastY))) {
 
                                     Object2D newObject = new Object2D(
-                                                    _parentFridgegame.ParentGame.Content.Load<Texture2D>(tmp.Frazzle.Ingredient.StandardTexture),
+                                                    _parentFridgegame.ParentGame.Content.Load<Texture2D>(threadedFrazzle.Frazzle.Ingredient.StandardTexture),
                                                     lastX,
                                                     (int)_parentFridgegame.Fridge.PosY - 110);
 
                                     newObject.LayerDepth = 0.22f + 0.0001f * successCountSweet;
                                     // Marmelade always gets the fixed depth 0.23, whatever the
                                     // sweets count.
-                                    if(tmp.Frazzle.Ingredient.Name.Equals("Marmelade")) {
+                                    if(threadedFrazzle.Frazzle.Ingredient.Name.Equals("Marmelade")) {
                                         newObject.LayerDepth = 0.23f;
                                     }
 
-                                    newObject.Width = tmp.Frazzle.Ingredient.PreferredSizeOnFrazzle * 0.6f;
+                                    newObject.Width = threadedFrazzle.Frazzle.Ingredient.PreferredSizeOnFrazzle * 0.6f;
                                     newObject.ScaleY = newObject.ScaleX;
                                     newObject.PosY -= newObject.Height / 2;
 
                                     _parentFridgegame.Drawable2Ds.Add(newObject);
 
-                                    tmp.ThreadMove.Active = false;
-                                    tmp.Frazzle.IngrObj.Visible = false;
-                                    tmp.Frazzle.Scrape.Visible = false;
-                                    tmp.Thread.Visible = false;
-                                    tmp.Frazzle.Scrape.Dragable = false;
+                                    threadedFrazzle.ThreadMove.Active = false;
+                                    threadedFrazzle.Frazzle.IngrObj.Visible = false;
+                                    threadedFrazzle.Frazzle.Scrap.Visible = false;
+                                    threadedFrazzle.Thread.Visible = false;
+                                    threadedFrazzle.Frazzle.Scrap.Dragable = false;
 
                                     successCountSweet++;
                                     playSuccessSound();
@@ -215,7 +215,7 @@ namespace TestGame01.animations {
                             }
 
                             // korb
-                            if(tmp.Frazzle.Ingredient.Tags.Contains("korb")) {
+                            if(threadedFrazzle.Frazzle.Ingredient.Tags.Contains("korb")) {
                                 Rectangle tmpRect = _parentFridgegame.Basket.surroundingRect();
 
                                 if(tmpRect.Contains(new Point(lastX, lastY))) {
@@ -234,7 +234,7 @@ namespace TestGame01.animations {
                                         ingrY = (int)_parentFridgegame.Basket.PosY + 15;
                                     }
                                     Object2D newObject = new Object2D(
-                                                    _parentFridgegame.ParentGame.Content.Load<Texture2D>(tmp.Frazzle.Ingredient.StandardTexture),
+                                                    _parentFridgegame.ParentGame.Content.Load<Texture2D>(threadedFrazzle.Frazzle.Ingredient.StandardTexture),
                                                     ingrX,
                                                     ingrY);
 
@@ -242,23 +242,23 @@ namespace TestGame01.animations {
                                     // example, Y = 512 gives 0.22 + 0.0009.
                                     newObject.LayerDepth = 0.22f + 0.0001f * (float)Math.Log(lastY, 2);
 
-                                    newObject.Width = tmp.Frazzle.Ingredient.PreferredSizeOnFrazzle * 0.8f;
+                                    newObject.Width = threadedFrazzle.Frazzle.Ingredient.PreferredSizeOnFrazzle * 0.8f;
                                     newObject.ScaleY = newObject.ScaleX;
 
                                     // The pineapple ignores the drop point and is centred 65
                                     // pixels above the basket.
-                                    if(tmp.Frazzle.Ingredient.Name.Equals("Ananas")) {
+                                    if(threadedFrazzle.Frazzle.Ingredient.Name.Equals("Ananas")) {
                                         newObject.PosX = _parentFridgegame.Basket.PosX;
                                         newObject.PosY = _parentFridgegame.Basket.PosY - 65;
                                         newObject.LayerDepth = 0.22f;
                                     }
                                     _parentFridgegame.Drawable2Ds.Add(newObject);
 
-                                    tmp.ThreadMove.Active = false;
-                                    tmp.Frazzle.IngrObj.Visible = false;
-                                    tmp.Frazzle.Scrape.Visible = false;
-                                    tmp.Thread.Visible = false;
-                                    tmp.Frazzle.Scrape.Dragable = false;
+                                    threadedFrazzle.ThreadMove.Active = false;
+                                    threadedFrazzle.Frazzle.IngrObj.Visible = false;
+                                    threadedFrazzle.Frazzle.Scrap.Visible = false;
+                                    threadedFrazzle.Thread.Visible = false;
+                                    threadedFrazzle.Frazzle.Scrap.Dragable = false;
 
                                     successCountFruit++;
                                     playSuccessSound();
@@ -266,7 +266,7 @@ namespace TestGame01.animations {
                             }
 
                             // tür1
-                            if(tmp.Frazzle.Ingredient.Tags.Contains("türOben")) {
+                            if(threadedFrazzle.Frazzle.Ingredient.Tags.Contains("türOben")) {
                                 Rectangle tmpRect = _parentFridgegame.FridgeDoor.surroundingRect();
                                 // Only the top two fifths of the door rectangle count for the
                                 // upper door shelf.
@@ -282,23 +282,23 @@ namespace TestGame01.animations {
                                     }
 
                                     Object2D newObject = new Object2D(
-                                                    _parentFridgegame.ParentGame.Content.Load<Texture2D>(tmp.Frazzle.Ingredient.StandardTexture),
+                                                    _parentFridgegame.ParentGame.Content.Load<Texture2D>(threadedFrazzle.Frazzle.Ingredient.StandardTexture),
                                                     ingrX,
                                                     _parentFridgegame.FridgeDoor.PosY - 82);
 
                                     newObject.LayerDepth = 0.22f + 0.0001f * (float)Math.Log(lastX, 2);
 
-                                    newObject.Width = tmp.Frazzle.Ingredient.PreferredSizeOnFrazzle / 2;
+                                    newObject.Width = threadedFrazzle.Frazzle.Ingredient.PreferredSizeOnFrazzle / 2;
                                     newObject.ScaleY = newObject.ScaleX;
                                     newObject.PosY -= newObject.Height / 2;
 
                                     _parentFridgegame.Drawable2Ds.Add(newObject);
 
-                                    tmp.ThreadMove.Active = false;
-                                    tmp.Frazzle.IngrObj.Visible = false;
-                                    tmp.Frazzle.Scrape.Visible = false;
-                                    tmp.Thread.Visible = false;
-                                    tmp.Frazzle.Scrape.Dragable = false;
+                                    threadedFrazzle.ThreadMove.Active = false;
+                                    threadedFrazzle.Frazzle.IngrObj.Visible = false;
+                                    threadedFrazzle.Frazzle.Scrap.Visible = false;
+                                    threadedFrazzle.Thread.Visible = false;
+                                    threadedFrazzle.Frazzle.Scrap.Dragable = false;
 
                                     successCountCit++;
                                     playSuccessSound();
@@ -306,19 +306,19 @@ namespace TestGame01.animations {
                             }
 
                             //tür2
-                            if(tmp.Frazzle.Ingredient.Tags.Contains("türUnten")) {
+                            if(threadedFrazzle.Frazzle.Ingredient.Tags.Contains("türUnten")) {
                                 Rectangle drinkRect = new Rectangle((int)_parentFridgegame.FridgeDoor.PosX - 85, (int)_parentFridgegame.FridgeDoor.PosY + 120, 106, 90);
 
                                 if(drinkRect.Contains(new Point(lastX, lastY))) {
 
                                     Object2D newObject = new Object2D(
-                                                    _parentFridgegame.ParentGame.Content.Load<Texture2D>(tmp.Frazzle.Ingredient.StandardTexture),
+                                                    _parentFridgegame.ParentGame.Content.Load<Texture2D>(threadedFrazzle.Frazzle.Ingredient.StandardTexture),
                                                     lastX,
                                                     _parentFridgegame.FridgeDoor.PosY + 175);
 
                                     newObject.LayerDepth = 0.22f + 0.0001f * (float)Math.Log(lastX, 2);
 
-                                    newObject.Width = tmp.Frazzle.Ingredient.PreferredSizeOnFrazzle / 2;
+                                    newObject.Width = threadedFrazzle.Frazzle.Ingredient.PreferredSizeOnFrazzle / 2;
                                     newObject.ScaleY = newObject.ScaleX;
                                     newObject.PosY -= newObject.Height / 2;
 
@@ -330,11 +330,11 @@ namespace TestGame01.animations {
 
                                     successCountDrinks++;
 
-                                    tmp.ThreadMove.Active = false;
-                                    tmp.Frazzle.IngrObj.Visible = false;
-                                    tmp.Frazzle.Scrape.Visible = false;
-                                    tmp.Thread.Visible = false;
-                                    tmp.Frazzle.Scrape.Dragable = false;
+                                    threadedFrazzle.ThreadMove.Active = false;
+                                    threadedFrazzle.Frazzle.IngrObj.Visible = false;
+                                    threadedFrazzle.Frazzle.Scrap.Visible = false;
+                                    threadedFrazzle.Thread.Visible = false;
+                                    threadedFrazzle.Frazzle.Scrap.Dragable = false;
 
                                     playSuccessSound();
                                 }

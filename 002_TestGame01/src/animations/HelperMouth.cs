@@ -13,7 +13,7 @@ namespace TestGame01.animations
     class HelperMouth : Animation2D
     {
         private Game1 _parentGame;
-        private int counter;
+        private int currentMouth;
         private int lastMouth;
         private int lastMouthCount;
         private Helper _parentHelper;
@@ -38,18 +38,18 @@ namespace TestGame01.animations
             {
                 Random rand = new Random();
                 // Redraws only once the same mouth has shown more than twice in a row. Before
-                // that, counter keeps its value and the same texture is set again.
-                while (lastMouth == counter && lastMouthCount > 2)
+                // that, currentMouth keeps its value and the same texture is set again.
+                while (lastMouth == currentMouth && lastMouthCount > 2)
                 {
                     // The upper bound is exclusive, so this returns 0, 1 or 2, one value per mouth
                     // texture.
-                    counter = rand.Next(0, 3);
+                    currentMouth = rand.Next(0, 3);
                 }
-                if (counter == 0)
+                if (currentMouth == 0)
                 {
                     _animatedObject.FrontTexture = _parentGame.Content.Load<Texture2D>("decoration/helper/helper mouth close");
                 }
-                else if (counter == 1)
+                else if (currentMouth == 1)
                 {
                     _animatedObject.FrontTexture = _parentGame.Content.Load<Texture2D>("decoration/helper/helper mouth open");
                 }
@@ -59,11 +59,11 @@ namespace TestGame01.animations
                 }
 
                 //prevent mouth repetition
-                if (lastMouth == counter) { 
+                if (lastMouth == currentMouth) { 
                     lastMouthCount++; 
                 } else {
                     // A new mouth has now been shown once.
-                    lastMouth = counter; 
+                    lastMouth = currentMouth; 
                     lastMouthCount = 1;
                 }
             } 

@@ -11,7 +11,7 @@ namespace TestGame01.fridgegame
     class Frazzle
     {
         private Ingredient _ingredient;
-        private Object2D _scrape;
+        private Object2D _scrap;
         private Object2D _ingrObj;
 
         //getter & setter
@@ -22,10 +22,10 @@ namespace TestGame01.fridgegame
             set { _ingredient = value; }
         }
 
-        internal Object2D Scrape
+        internal Object2D Scrap
         {
-            get { return _scrape; }
-            set { _scrape = value; }
+            get { return _scrap; }
+            set { _scrap = value; }
         }
 
         internal Object2D IngrObj
@@ -57,27 +57,27 @@ namespace TestGame01.fridgegame
                 // in quick succession still get random scrap looks.
                 Random random = new Random();
                 // The upper bound is exclusive, so scrap textures 1 to 5 are used.
-                int scrapeLook = random.Next(1, 6);
-                //initialize Object2D for the Scrape
-                this._scrape = new Object2D(parentFridge.ParentGame.Content.Load<Texture2D>("decoration/fridge/fetzen" + scrapeLook),
+                int scrapLook = random.Next(1, 6);
+                //initialize Object2D for the Scrap
+                this._scrap = new Object2D(parentFridge.ParentGame.Content.Load<Texture2D>("decoration/fridge/fetzen" + scrapLook),
                         GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2, GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2, 100);
                 // The scrap is 30 % larger than the ingredient, and updateFrazzle relies on that
                 // 1.3 ratio.
-                _scrape.Width = _ingrObj.Width * 1.3f;
-                _scrape.Height = _ingrObj.Height * 1.3f;
+                _scrap.Width = _ingrObj.Width * 1.3f;
+                _scrap.Height = _ingrObj.Height * 1.3f;
             }
             else
             {
                 _ingrObj.Height = ingredient.PreferredSizeOnFrazzle * scaleFactor;
                 _ingrObj.ScaleX = _ingrObj.ScaleY;
                 Random random = new Random();
-                int scrapeLook = random.Next(1, 6);
-                //initialize Object2D for the Scrape
-                this._scrape = new Object2D(parentFridge.ParentGame.Content.Load<Texture2D>("decoration/fridge/fetzen" + scrapeLook),
+                int scrapLook = random.Next(1, 6);
+                //initialize Object2D for the Scrap
+                this._scrap = new Object2D(parentFridge.ParentGame.Content.Load<Texture2D>("decoration/fridge/fetzen" + scrapLook),
                         GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2, GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2, 100);
 
-                _scrape.Width = _ingrObj.Width * 1.3f;
-                _scrape.Height = _ingrObj.Height * 1.3f;
+                _scrap.Width = _ingrObj.Width * 1.3f;
+                _scrap.Height = _ingrObj.Height * 1.3f;
             }
         }
 
@@ -87,28 +87,28 @@ namespace TestGame01.fridgegame
         /// </summary>
         public void updateFrazzle()
         {
-            this._ingrObj.PosX = this._scrape.PosX;
-            this._ingrObj.PosY = this._scrape.PosY;
-            this._ingrObj.Width = this._scrape.Width / 1.3f;
-            this._ingrObj.Height = this._scrape.Height / 1.3f;
-            this._ingrObj.LayerDepth = this._scrape.LayerDepth + 0.000001f;
-            this._ingrObj.Angle = this._scrape.Angle;
-            this._ingrObj.Tone = this._scrape.Tone;
-            this._ingrObj.FlippedHorizontally = this._scrape.FlippedHorizontally;
-            this._ingrObj.FlippedVertically = this._scrape.FlippedVertically;
+            this._ingrObj.PosX = this._scrap.PosX;
+            this._ingrObj.PosY = this._scrap.PosY;
+            this._ingrObj.Width = this._scrap.Width / 1.3f;
+            this._ingrObj.Height = this._scrap.Height / 1.3f;
+            this._ingrObj.LayerDepth = this._scrap.LayerDepth + 0.000001f;
+            this._ingrObj.Angle = this._scrap.Angle;
+            this._ingrObj.Tone = this._scrap.Tone;
+            this._ingrObj.FlippedHorizontally = this._scrap.FlippedHorizontally;
+            this._ingrObj.FlippedVertically = this._scrap.FlippedVertically;
             // A vertical flip wins over a horizontal one because SpriteEffect holds only one of
             // them here.
-            if (this._scrape.FlippedVertically)
+            if (this._scrap.FlippedVertically)
             {
-                this._scrape.SpriteEffect = SpriteEffects.FlipVertically;
+                this._scrap.SpriteEffect = SpriteEffects.FlipVertically;
             }
-            else if (this._scrape.FlippedHorizontally)
+            else if (this._scrap.FlippedHorizontally)
             {
-                this._scrape.SpriteEffect = SpriteEffects.FlipHorizontally;
+                this._scrap.SpriteEffect = SpriteEffects.FlipHorizontally;
             }
             else
             {
-                this._scrape.SpriteEffect = SpriteEffects.None;
+                this._scrap.SpriteEffect = SpriteEffects.None;
             }
 
         }

@@ -215,11 +215,11 @@ namespace TestGame01.fridgegame
         {
             for (int i = 0; i < _threadedFrazzles.Count; i++)
             {
-                // Thread, scrape and ingredient sit 0.000001 apart inside a 0.00001 slot per
+                // Thread, scrap and ingredient sit 0.000001 apart inside a 0.00001 slot per
                 // index. This keeps each frazzle's three layers in order and stops neighbouring
                 // frazzles from interleaving.
                 _threadedFrazzles[i].Thread.LayerDepth = 0.4f + 0.00001f * i - 0.000001f;
-                _threadedFrazzles[i].Frazzle.Scrape.LayerDepth = 0.4f + 0.00001f * i;
+                _threadedFrazzles[i].Frazzle.Scrap.LayerDepth = 0.4f + 0.00001f * i;
                 _threadedFrazzles[i].Frazzle.IngrObj.LayerDepth = 0.4f + 0.00001f * i + 0.000001f;
                 // The animated object is null, so each member keeps its own thread instead of
                 // having it overwritten. Slot 2 is never filled and is skipped by the null checks.
@@ -244,7 +244,7 @@ namespace TestGame01.fridgegame
             {
                 _drawable2Ds.Add(_threadedFrazzles[i].Thread);
                 _drawable2Ds.Add(_threadedFrazzles[i].Frazzle.IngrObj);
-                _drawable2Ds.Add(_threadedFrazzles[i].Frazzle.Scrape);
+                _drawable2Ds.Add(_threadedFrazzles[i].Frazzle.Scrap);
             }
         }
         //aus allen Zutaten zufällige auswählen
@@ -258,9 +258,9 @@ namespace TestGame01.fridgegame
                 _newFrazzle.Thread = new Object2D(ParentGame.Content.Load<Texture2D>("decoration/fridge/faden"), GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2 - 632, GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2 - 300);
                 _newFrazzle.Thread.RotationCenterX = 0;
                 _newFrazzle.Thread.RotationCenterY = 0;
-                _newFrazzle.Frazzle.Scrape.Dragable = true;
-                _newFrazzle.Frazzle.Scrape.Clickable = true;
-                _newFrazzle.Frazzle.Scrape.Hoverbumps = false;
+                _newFrazzle.Frazzle.Scrap.Dragable = true;
+                _newFrazzle.Frazzle.Scrap.Clickable = true;
+                _newFrazzle.Frazzle.Scrap.Hoverbumps = false;
                 _threadedFrazzles.Add(_newFrazzle);
             }
             List<ThreadedFrazzle> _shuffled = new List<ThreadedFrazzle>();
@@ -289,14 +289,14 @@ namespace TestGame01.fridgegame
         /// </summary>
         private void initializeDifficultyButtons()
         {
-            int _h = ((ParentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2) + 300) - 30;
+            int starY = ((ParentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2) + 300) - 30;
             if (_difficulty == 1)
             {
-                FridgeStartButton _diff1 = new FridgeStartButton(ParentGame.Content.Load<Texture2D>("decoration/star"), ((ParentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2) - 60), _h, ParentGame, 1);
+                FridgeStartButton _diff1 = new FridgeStartButton(ParentGame.Content.Load<Texture2D>("decoration/star"), ((ParentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2) - 60), starY, ParentGame, 1);
                 _drawable2Ds.Add(_diff1);
-                FridgeStartButton _diff2 = new FridgeStartButton(ParentGame.Content.Load<Texture2D>("decoration/star_inv"), ((ParentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2)), _h, ParentGame, 2);
+                FridgeStartButton _diff2 = new FridgeStartButton(ParentGame.Content.Load<Texture2D>("decoration/star_inv"), ((ParentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2)), starY, ParentGame, 2);
                 _drawable2Ds.Add(_diff2);
-                FridgeStartButton _diff3 = new FridgeStartButton(ParentGame.Content.Load<Texture2D>("decoration/star_inv"), ((ParentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2) + 60), _h, ParentGame, 3);
+                FridgeStartButton _diff3 = new FridgeStartButton(ParentGame.Content.Load<Texture2D>("decoration/star_inv"), ((ParentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2) + 60), starY, ParentGame, 3);
                 _drawable2Ds.Add(_diff3);
                 _diff1.Shadow = true;
                 _diff2.Shadow = true;
@@ -315,11 +315,11 @@ namespace TestGame01.fridgegame
             }
             if (_difficulty == 2)
             {
-                FridgeStartButton _diff1 = new FridgeStartButton(ParentGame.Content.Load<Texture2D>("decoration/star"), ((ParentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2) - 60), _h, ParentGame, 1);
+                FridgeStartButton _diff1 = new FridgeStartButton(ParentGame.Content.Load<Texture2D>("decoration/star"), ((ParentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2) - 60), starY, ParentGame, 1);
                 _drawable2Ds.Add(_diff1);
-                FridgeStartButton _diff2 = new FridgeStartButton(ParentGame.Content.Load<Texture2D>("decoration/star"), ((ParentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2)), _h, ParentGame, 2);
+                FridgeStartButton _diff2 = new FridgeStartButton(ParentGame.Content.Load<Texture2D>("decoration/star"), ((ParentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2)), starY, ParentGame, 2);
                 _drawable2Ds.Add(_diff2);
-                FridgeStartButton _diff3 = new FridgeStartButton(ParentGame.Content.Load<Texture2D>("decoration/star_inv"), ((ParentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2) + 60), _h, ParentGame, 3);
+                FridgeStartButton _diff3 = new FridgeStartButton(ParentGame.Content.Load<Texture2D>("decoration/star_inv"), ((ParentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2) + 60), starY, ParentGame, 3);
                 _drawable2Ds.Add(_diff3);
                 _diff1.Shadow = true;
                 _diff2.Shadow = true;
@@ -333,11 +333,11 @@ namespace TestGame01.fridgegame
             }
             if (_difficulty == 3)
             {
-                FridgeStartButton _diff1 = new FridgeStartButton(ParentGame.Content.Load<Texture2D>("decoration/star"), ((ParentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2) - 60), _h, ParentGame, 1);
+                FridgeStartButton _diff1 = new FridgeStartButton(ParentGame.Content.Load<Texture2D>("decoration/star"), ((ParentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2) - 60), starY, ParentGame, 1);
                 _drawable2Ds.Add(_diff1);
-                FridgeStartButton _diff2 = new FridgeStartButton(ParentGame.Content.Load<Texture2D>("decoration/star"), ((ParentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2)), _h, ParentGame, 2);
+                FridgeStartButton _diff2 = new FridgeStartButton(ParentGame.Content.Load<Texture2D>("decoration/star"), ((ParentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2)), starY, ParentGame, 2);
                 _drawable2Ds.Add(_diff2);
-                FridgeStartButton _diff3 = new FridgeStartButton(ParentGame.Content.Load<Texture2D>("decoration/star"), ((ParentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2) + 60), _h, ParentGame, 3);
+                FridgeStartButton _diff3 = new FridgeStartButton(ParentGame.Content.Load<Texture2D>("decoration/star"), ((ParentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2) + 60), starY, ParentGame, 3);
                 _drawable2Ds.Add(_diff3);
                 _diff1.Shadow = true;
                 _diff2.Shadow = true;

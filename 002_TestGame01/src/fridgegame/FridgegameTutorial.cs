@@ -97,7 +97,7 @@ namespace TestGame01.fridgegame
             // Hide all fridge objects making spawning of the first one fast and doable for tutorial
             foreach (ThreadedFrazzle threadedFrazzle in parent.ThreadedFrazzles())
             {
-                threadedFrazzle.Frazzle.Scrape.Visible = false;
+                threadedFrazzle.Frazzle.Scrap.Visible = false;
             }
 
             foreach (ThreadedFrazzle threadedFrazzle in parent.ThreadedFrazzles())
@@ -116,10 +116,10 @@ namespace TestGame01.fridgegame
             threadedFrazzle.Frazzle.IngrObj.PosY = GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2 - 300 + 200;
             threadedFrazzle.Thread.RotationCenterX = 0;
             threadedFrazzle.Thread.RotationCenterY = 0;
-            // Moves the scrape 210 px left and 100 px up from wherever the Frazzle constructor
+            // Moves the scrap 210 px left and 100 px up from wherever the Frazzle constructor
             // placed it.
-            threadedFrazzle.Frazzle.Scrape.PosX -= 210;
-            threadedFrazzle.Frazzle.Scrape.PosY -= 100;
+            threadedFrazzle.Frazzle.Scrap.PosX -= 210;
+            threadedFrazzle.Frazzle.Scrap.PosY -= 100;
             // Called after the ingredient has been positioned, so the thread lines up with the
             // ingredient's final position.
             threadedFrazzle.updateThread();
@@ -128,11 +128,11 @@ namespace TestGame01.fridgegame
             parent.ThreadedFrazzles().Add(threadedFrazzle);
             _drawable2Ds.Add(threadedFrazzle.Thread);
             _drawable2Ds.Add(threadedFrazzle.Frazzle.IngrObj);
-            _drawable2Ds.Add(threadedFrazzle.Frazzle.Scrape);
-            // The thread sits just behind the ingredient and scrape (.399999 against .40001002),
+            _drawable2Ds.Add(threadedFrazzle.Frazzle.Scrap);
+            // The thread sits just behind the ingredient and scrap (.399999 against .40001002),
             // so it is drawn under them.
             threadedFrazzle.Thread.LayerDepth = .399999f;
-            threadedFrazzle.Frazzle.Scrape.LayerDepth = .40001002f;
+            threadedFrazzle.Frazzle.Scrap.LayerDepth = .40001002f;
             threadedFrazzle.Frazzle.IngrObj.LayerDepth = .40001002f;
 
             // Pause Game
@@ -217,13 +217,13 @@ namespace TestGame01.fridgegame
                     break;
                 case 4:
                     // Shrinks the ingredient to 0.2 scale near the screen centre and hides its
-                    // thread and scrape, so it looks like it has been found.
+                    // thread and scrap, so it looks like it has been found.
                     threadedFrazzle.Frazzle.IngrObj.PosX = GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2 - 62;
                     threadedFrazzle.Frazzle.IngrObj.PosY = GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2 - 300 + 250;
                     threadedFrazzle.Frazzle.IngrObj.ScaleX = .2f;
                     threadedFrazzle.Frazzle.IngrObj.ScaleY = .2f;
                     threadedFrazzle.Thread.Visible = false;
-                    threadedFrazzle.Frazzle.Scrape.Visible = false;
+                    threadedFrazzle.Frazzle.Scrap.Visible = false;
                     break;
                 case 5:
                     // Ends the tutorial the same way as skipTutorial: a fresh Fridgegame at
@@ -239,7 +239,7 @@ namespace TestGame01.fridgegame
                     this._parentOverlay.Book.Clickable = true;
                     this._parent.ParentGame.StageLayer[4] = null;
                     // Marks the fridge tutorial as done on the game object.
-                    this._parent.ParentGame.FridgeTutorial = true;
+                    this._parent.ParentGame.FridgeTutorialDone = true;
                     break;
                 default:
                     System.Console.WriteLine("Default case");
@@ -259,7 +259,7 @@ namespace TestGame01.fridgegame
             _parent.ParentGame.StageLayer[1] = fridgegame;
             _parentOverlay.Book.Clickable = true;
             this._parent.ParentGame.StageLayer[4] = null;
-            this._parent.ParentGame.FridgeTutorial = true;
+            this._parent.ParentGame.FridgeTutorialDone = true;
         }
     }
 }

@@ -35,11 +35,11 @@ namespace TestGame01.fridgegame
         public void updateThread()
         {
             if ((_threadMove != null) && (_threadMove.Active == true)) {
-            // The scrape snaps back under the thread unless the player is dragging the ingredient
-            // or the scrape itself.
-            if ((MouseHandler.instance().leftDragInProgress() == false) || (MouseHandler.instance().TargetObject != _frazzle.IngrObj && MouseHandler.instance().TargetObject != _frazzle.Scrape)) {
-                    _frazzle.Scrape.PosX = _thread.PosX;
-                    _frazzle.Scrape.PosY = (GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2) - 150;
+            // The scrap snaps back under the thread unless the player is dragging the ingredient
+            // or the scrap itself.
+            if ((MouseHandler.instance().leftDragInProgress() == false) || (MouseHandler.instance().TargetObject != _frazzle.IngrObj && MouseHandler.instance().TargetObject != _frazzle.Scrap)) {
+                    _frazzle.Scrap.PosX = _thread.PosX;
+                    _frazzle.Scrap.PosY = (GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2) - 150;
                 }
                 _frazzle.updateFrazzle();
                 // Thread length is the distance from the thread top, 300 pixels above screen
@@ -51,10 +51,10 @@ namespace TestGame01.fridgegame
                 // Atan of dx over dy tilts the thread toward the ingredient; a dy of zero yields
                 // plus or minus 90 degrees.
                 _thread.Angle = -(float)Math.Atan((_frazzle.IngrObj.PosX - _thread.PosX) / (_frazzle.IngrObj.PosY - _frazzle.IngrObj.Height / 2.0f - _thread.PosY));
-                // Tiny depth steps keep the order thread, scrape, ingredient in front of each
+                // Tiny depth steps keep the order thread, scrap, ingredient in front of each
                 // other.
-                _frazzle.Scrape.LayerDepth = _thread.LayerDepth + .000001f;
-                _frazzle.IngrObj.LayerDepth = _frazzle.Scrape.LayerDepth + .000001f;
+                _frazzle.Scrap.LayerDepth = _thread.LayerDepth + .000001f;
+                _frazzle.IngrObj.LayerDepth = _frazzle.Scrap.LayerDepth + .000001f;
             }
         }
 

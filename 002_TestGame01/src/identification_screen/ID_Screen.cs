@@ -50,16 +50,16 @@ namespace TestGame01.identification_screen
             endGame.LayerDepth = 0.999f;
             endGame.Clickable = true;
 
-            SoundButton soundTest = new SoundButton(_parentGame.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("decoration/menu/sound"),
+            SoundButton sound = new SoundButton(_parentGame.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("decoration/menu/sound"),
                                                     _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 -513,
                                             _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 +302, _parentGame);
-            soundTest.RotationCenterX = 0.0f;
+            sound.RotationCenterX = 0.0f;
             // A rotation centre Y of 85 anchors this button near its bottom edge, so the +302
             // offset lines it up with the bottom of the design area.
-            soundTest.RotationCenterY = 85.0f;
-            soundTest.LayerDepth = 0.999f;
-            soundTest.Clickable = true;
-            _drawable2Ds.Add(soundTest);
+            sound.RotationCenterY = 85.0f;
+            sound.LayerDepth = 0.999f;
+            sound.Clickable = true;
+            _drawable2Ds.Add(sound);
 
             _drawable2Ds.Add(endGame);
 
@@ -72,11 +72,11 @@ namespace TestGame01.identification_screen
             start.Clickable = true;
             _drawable2Ds.Add(start);
 
-            Object2D start2 = new Object2D(_parentGame.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("decoration/startup/login"),
+            Object2D login = new Object2D(_parentGame.Content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("decoration/startup/login"),
             Microsoft.Xna.Framework.Graphics.GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2,
             Microsoft.Xna.Framework.Graphics.GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2);
-            start2.LayerDepth = 0.95f;
-            _drawable2Ds.Add(start2);
+            login.LayerDepth = 0.95f;
+            _drawable2Ds.Add(login);
 
             // Placeholder text shown until the player types; the StringInput animation below
             // replaces it.

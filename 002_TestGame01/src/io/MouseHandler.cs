@@ -17,7 +17,7 @@ namespace TestGame01.io{
         /// drag.
         /// </summary>
         private const int _maxClickDuration = 25; //25 frames = 0.42 seconds
-        private Vector2 currentMousePostion = new Vector2(0, 0);
+        private Vector2 currentMousePosition = new Vector2(0, 0);
         private Vector2 lastMousePosition = new Vector2(0, 0);
         private float _lastLayerDepth;
         /// <summary>
@@ -65,7 +65,7 @@ namespace TestGame01.io{
                         {
                             if (o.Clickable == true)
                             {
-                                if (o.surroundingRect().Contains(new Point((int)currentMousePostion.X, (int)currentMousePostion.Y)))
+                                if (o.surroundingRect().Contains(new Point((int)currentMousePosition.X, (int)currentMousePosition.Y)))
                                 {
                                     if (_hoveredObject == null)
                                     {
@@ -382,8 +382,8 @@ namespace TestGame01.io{
         {
 			// The cursor position used for hover is frozen during any press or drag.
 			if((_targetObject == null) && (_leftButton.Released == true) && (_rightButton.Released == true) && (_leftButton.DownFrames == 0) && (_rightButton.DownFrames == 0)) {
-                lastMousePosition = currentMousePostion;
-                currentMousePostion = new Vector2(Mouse.GetState().X, Mouse.GetState().Y);
+                lastMousePosition = currentMousePosition;
+                currentMousePosition = new Vector2(Mouse.GetState().X, Mouse.GetState().Y);
 			}
 			// Left button state is updated before right; the right button is only tracked on ticks
 			// where the left is up.

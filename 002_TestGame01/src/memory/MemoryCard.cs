@@ -75,10 +75,10 @@ namespace TestGame01.memory
             // A duration of -1 keeps the card spinning about the z axis from frame 175 onward.
             _successAnimation.MemberAnimations[4] = new ZAxisRotate2D(this, 175, -1, 4f);
             _successAnimation.MemberAnimations[5] = new MoveToPos2D(this, 170, 40, _parentGame.ParentGame.Menu.Book.PosX, _parentGame.ParentGame.Menu.Book.PosY);
-            Zoom fourthMemberAnimation = new Zoom(this, 170, 40, 0f);
-            fourthMemberAnimation.OriginalScaleX = 0.3f;
-            fourthMemberAnimation.OriginalScaleY = 0.3f;
-            _successAnimation.MemberAnimations[6] = fourthMemberAnimation;
+            Zoom bookZoom = new Zoom(this, 170, 40, 0f);
+            bookZoom.OriginalScaleX = 0.3f;
+            bookZoom.OriginalScaleY = 0.3f;
+            _successAnimation.MemberAnimations[6] = bookZoom;
 
             parent.Animations.Add(_successAnimation);            
         }

@@ -44,7 +44,7 @@ namespace TestGame01.memory {
 
             // The demo flips use the card at [0, 0] and its Associate, so AllCards must hold at
             // least one card when the tutorial starts.
-            MemoryCard tmp = _parentMemory.AllCards[0, 0];
+            MemoryCard firstCard = _parentMemory.AllCards[0, 0];
 
             // Nummer der Züge 
             movesText.LayerDepth = 0.95f;
@@ -52,7 +52,7 @@ namespace TestGame01.memory {
 
 
             // Erstelle den Koch
-            _helper = new Helper(tmp.PosX + tmp.Width / 2 + 30, tmp.PosY + tmp.Height / 2 - 40,
+            _helper = new Helper(firstCard.PosX + firstCard.Width / 2 + 30, firstCard.PosY + firstCard.Height / 2 - 40,
             _parentMemory.ParentGame);
             // Zeichne den Koch
             _drawable2Ds.Add(_helper);
@@ -95,8 +95,8 @@ namespace TestGame01.memory {
 
             // Erstelle den 1. Chat des Kochs
             AggregatedAnimation2D flipAnimation1 = new AggregatedAnimation2D(null, 3, 00, 40);
-            flipAnimation1.MemberAnimations[0] = new ZAxisRotate2D(tmp, 00, 40, 0.5f);
-            flipAnimation1.MemberAnimations[1] = new XAxisRotate2D(tmp, 00, 40, 0.5f);
+            flipAnimation1.MemberAnimations[0] = new ZAxisRotate2D(firstCard, 00, 40, 0.5f);
+            flipAnimation1.MemberAnimations[1] = new XAxisRotate2D(firstCard, 00, 40, 0.5f);
             // This member swaps the bubble to the second text in the same step that flips the
             // first card.
             flipAnimation1.MemberAnimations[2] = new FrontTextureChange(chat, _parentMemory.ParentGame.Content.Load<Texture2D>("tutorialTexts/memoryTut2"));
@@ -120,19 +120,19 @@ namespace TestGame01.memory {
 
 
             // Erstelle 1. Kartenflip
-            MemoryCard tmp2 = tmp.Associate;
+            MemoryCard associateCard = firstCard.Associate;
             AggregatedAnimation2D cardFlip = new AggregatedAnimation2D(null, 2, 00, 40);
 
-            cardFlip.MemberAnimations[0] = new ZAxisRotate2D(tmp2, 00, 40, 0.5f);
-            cardFlip.MemberAnimations[1] = new XAxisRotate2D(tmp2, 00, 40, 0.5f);
+            cardFlip.MemberAnimations[0] = new ZAxisRotate2D(associateCard, 00, 40, 0.5f);
+            cardFlip.MemberAnimations[1] = new XAxisRotate2D(associateCard, 00, 40, 0.5f);
 
 
             // Starts at frame 100, after the associate card flip, the chef move and the bubble
             // fade have run.
             AggregatedAnimation2D flipAnimation2 = new AggregatedAnimation2D(null, 5, 100 + 0, 40);
-            flipAnimation2.MemberAnimations[0] = new FrontTextureChange(tmp, _parentMemory.ParentGame.Content.Load<Texture2D>(tmp.Ingredient.AssociateTexture));
-            flipAnimation2.MemberAnimations[1] = new ZAxisRotate2D(tmp, 00, 40, 1);
-            flipAnimation2.MemberAnimations[2] = new XAxisRotate2D(tmp, 00, 40, 0.5f);
+            flipAnimation2.MemberAnimations[0] = new FrontTextureChange(firstCard, _parentMemory.ParentGame.Content.Load<Texture2D>(firstCard.Ingredient.AssociateTexture));
+            flipAnimation2.MemberAnimations[1] = new ZAxisRotate2D(firstCard, 00, 40, 1);
+            flipAnimation2.MemberAnimations[2] = new XAxisRotate2D(firstCard, 00, 40, 0.5f);
             flipAnimation2.MemberAnimations[3] = new Fade(chat, 00, 10, 0, 1);
             flipAnimation2.MemberAnimations[4] = new Fade(weiter, 00, 10, 0, 1);
 

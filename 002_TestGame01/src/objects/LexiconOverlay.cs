@@ -27,44 +27,44 @@ namespace TestGame01.objects
 			_backButton.RotationCenterX = 0;
 			_backButton.RotationCenterY = 0;
 			_backButton.Clickable = true;
-			Object2D b;
+			Object2D sound;
 			if (_parentGame.SoundMuted)
 			{
-				b = new SoundButton(_parentGame.Content.Load<Texture2D>("decoration/menu/mute"), _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 513, _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 + 302, parentGame);
+				sound = new SoundButton(_parentGame.Content.Load<Texture2D>("decoration/menu/mute"), _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 513, _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 + 302, parentGame);
 			}
 			else
 			{
-				b = new SoundButton(_parentGame.Content.Load<Texture2D>("decoration/menu/sound"), _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 513, _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 + 302, parentGame);
+				sound = new SoundButton(_parentGame.Content.Load<Texture2D>("decoration/menu/sound"), _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2 - 513, _parentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 + 302, parentGame);
 			}
             if (parentGame.SoundMuted)
             {
-				b.FrontTexture = _parentGame.Content.Load<Texture2D>("decoration/menu/mute");
+				sound.FrontTexture = _parentGame.Content.Load<Texture2D>("decoration/menu/mute");
 			}
-			b.RotationCenterX = 0;
+			sound.RotationCenterX = 0;
 			// Origin at the bottom-left corner, so the button grows upward from its screen
 			// position.
-			b.RotationCenterY = 85;
-			_drawable2Ds.Add(b);
-			b.Clickable = true;
+			sound.RotationCenterY = 85;
+			_drawable2Ds.Add(sound);
+			sound.Clickable = true;
 
 			//Reihenfolge: hinten zu vorne
 			_drawable2Ds.Add(_backButton);
 
-			Object2D fr1 = new Object2D(_parentGame.Content.Load<Texture2D>("decoration/frame"), GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2 -1, GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2);
-			_drawable2Ds.Add(fr1);
-            fr1.LayerDepth = 1f;
+			Object2D frame = new Object2D(_parentGame.Content.Load<Texture2D>("decoration/frame"), GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2 -1, GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2);
+			_drawable2Ds.Add(frame);
+            frame.LayerDepth = 1f;
 			// Active from the start, so this escape route back to the kitchen applies while the
 			// overlay is on a layer.
-			EscapeToKitchen fr1Animation = new EscapeToKitchen(fr1, _parentGame, 0);
-			fr1Animation.Active = true;
-			_animations.Add(fr1Animation);
+			EscapeToKitchen escape = new EscapeToKitchen(frame, _parentGame, 0);
+			escape.Active = true;
+			_animations.Add(escape);
 
 			// An invisible carrier object lets PauseGame run as an animation of this stage.
 			Object2D pauseObj = new Object2D(parentGame.Content.Load<Texture2D>("decoration/invisible"), 0, 0);
             _drawable2Ds.Add(pauseObj);
-            PauseGame pStart = new PauseGame(pauseObj, this);
-            _animations.Add(pStart);
-            pStart.Active = true;
+            PauseGame pause = new PauseGame(pauseObj, this);
+            _animations.Add(pause);
+            pause.Active = true;
 
         }
 	}

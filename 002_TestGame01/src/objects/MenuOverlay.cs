@@ -105,9 +105,9 @@ namespace TestGame01.objects
             _drawable2Ds.Add(frame);
             // The frame is drawn just above the buttons at 0.999, making it the topmost layer.
             frame.LayerDepth = 0.9999f;
-            TestGame01.animations.EscapeToKitchen fadeOut = new TestGame01.animations.EscapeToKitchen(frame, _parentGame, 0);
-            fadeOut.Active = true;
-            _animations.Add(fadeOut);
+            TestGame01.animations.EscapeToKitchen escape = new TestGame01.animations.EscapeToKitchen(frame, _parentGame, 0);
+            escape.Active = true;
+            _animations.Add(escape);
 
             //animation to pause game when menu is shown
             Object2D invisible = new Object2D(_parentGame.Content.Load<Texture2D>("decoration/invisible"), 0, 0);

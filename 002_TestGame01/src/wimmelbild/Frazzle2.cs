@@ -149,28 +149,28 @@ namespace TestGame01.wimmelbild
                             verlust10Anim.Active = true;
 
                             //also delete it, when clicked wrongly, but only if it is not in Suchliste
-                            bool test = false;
+                            bool stillSearched = false;
                             for (int j = 0; j < _parentGame.Suchliste.Count; j++)
                             {
                                 if (_parentGame.Suchliste.ElementAt<Ingredient>(j).Equals(Ingredient))
                                 {
-                                    test = true;
+                                    stillSearched = true;
                                     break;
                                 }
                             }
-                            if (!test)
+                            if (!stillSearched)
                             {
-                                AggregatedAnimation2D successAnimation2 = new AggregatedAnimation2D(null, 3, 0, -1);
-                                successAnimation2.MemberAnimations[0] = new ZAxisRotate2D(this, 0, -1, 4f);
+                                AggregatedAnimation2D throwAwayAnimation = new AggregatedAnimation2D(null, 3, 0, -1);
+                                throwAwayAnimation.MemberAnimations[0] = new ZAxisRotate2D(this, 0, -1, 4f);
                                 // Target is 700 pixels below the screen centre, off screen on
                                 // displays under 1400 pixels high.
-                                successAnimation2.MemberAnimations[1] = new MoveToPos2D(this, 0, 40, GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2, GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2 + 700);
+                                throwAwayAnimation.MemberAnimations[1] = new MoveToPos2D(this, 0, 40, GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2, GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2 + 700);
                                 Zoom zooming = new Zoom(this, 0, 40, 0);
                                 zooming.OriginalScaleX = 0.3f;
                                 zooming.OriginalScaleY = 0.3f;
-                                successAnimation2.MemberAnimations[2] = zooming;
-                                _parentGame.Animations.Add(successAnimation2);
-                                successAnimation2.Active = true;
+                                throwAwayAnimation.MemberAnimations[2] = zooming;
+                                _parentGame.Animations.Add(throwAwayAnimation);
+                                throwAwayAnimation.Active = true;
 
                                 LayerDepth = 0.95f;
                                 _parentGame.AllFrazzles.Remove(this);
@@ -259,28 +259,28 @@ namespace TestGame01.wimmelbild
                             verlust10Anim.Active = true;
 
                             //also delete it, when clicked wrongly, but only if it is not in Suchliste
-                            bool test = false;
+                            bool stillSearched = false;
                             for (int j = 0; j < _parentGame.Suchliste.Count; j++)
                             {
                                 if (_parentGame.Suchliste.ElementAt<Ingredient>(j).Equals(Ingredient))
                                 {
-                                    test = true;
+                                    stillSearched = true;
                                     break;
                                 }
                             }
 
-                            if (!test)
+                            if (!stillSearched)
                             {
-                                AggregatedAnimation2D successAnimation2 = new AggregatedAnimation2D(null, 3, 0, -1);
-                                successAnimation2.MemberAnimations[0] = new ZAxisRotate2D(this, 0, -1, 4f);
-                                successAnimation2.MemberAnimations[1] = new MoveToPos2D(this, 0, 40, GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2, GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2 + 700);
+                                AggregatedAnimation2D throwAwayAnimation = new AggregatedAnimation2D(null, 3, 0, -1);
+                                throwAwayAnimation.MemberAnimations[0] = new ZAxisRotate2D(this, 0, -1, 4f);
+                                throwAwayAnimation.MemberAnimations[1] = new MoveToPos2D(this, 0, 40, GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width / 2, GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height / 2 + 700);
                                 Zoom zooming = new Zoom(this, 0, 40, 0);
                                 zooming.OriginalScaleX = 0.3f;
                                 zooming.OriginalScaleY = 0.3f;
-                                successAnimation2.MemberAnimations[2] = zooming;
-                                _parentGame.Animations.Add(successAnimation2);
+                                throwAwayAnimation.MemberAnimations[2] = zooming;
+                                _parentGame.Animations.Add(throwAwayAnimation);
                                 LayerDepth = 0.95f;
-                                successAnimation2.Active = true;
+                                throwAwayAnimation.Active = true;
 
                                 _parentGame.AllFrazzles.Remove(this);
 

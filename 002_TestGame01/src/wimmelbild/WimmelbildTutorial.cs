@@ -167,7 +167,7 @@ namespace TestGame01.wimmelbild
                     // Clearing layer 4 removes this stage from the game's stage layers.
                     Parent.ParentGame.StageLayer[4] = null;
                     _parentOverlay.Book.Clickable = true;
-                    _parent.ParentGame.WimmelTutorial = true;
+                    _parent.ParentGame.WimmelTutorialDone = true;
                     break;
                 default:
                     System.Console.WriteLine("Default case");
@@ -184,7 +184,7 @@ namespace TestGame01.wimmelbild
             // Skipping here also marks the kitchen tutorial done, which the normal finish in step
             // 6 does not.
             _parent.ParentGame.KitchenTutorialDone = true;
-            _parent.ParentGame.WimmelTutorial = true;
+            _parent.ParentGame.WimmelTutorialDone = true;
         }
     }
 }
