@@ -289,7 +289,7 @@ namespace TestGame01.fridgegame
         /// </summary>
         private void initializeDifficultyButtons()
         {
-            int starY = ((ParentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2) + 300) - 30;
+            int starY = ParentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Height / 2 + 300 - 30;
             if (_difficulty == 1)
             {
                 FridgeStartButton _diff1 = new FridgeStartButton(ParentGame.Content.Load<Texture2D>("decoration/star"), ((ParentGame.GraphicsDevice.Adapter.CurrentDisplayMode.Width / 2) - 60), starY, ParentGame, 1);
