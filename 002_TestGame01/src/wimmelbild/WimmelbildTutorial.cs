@@ -92,7 +92,7 @@ namespace TestGame01.wimmelbild
 
             weiter = new WimmelbildTutorialButton(_parent.ParentGame.Content.Load<Texture2D>("tutorialTexts/weiter"), tut.PosX + tut.Width - 100, tut.PosY + tut.Height - 40, this);
             _drawable2Ds.Add(weiter);
-            weiter.LayerDepth = 0.7f;
+            weiter.LayerDepth = 0.8f;
             weiter.Clickable = true;
             //animation for pressing the "weiter" button to show wimmelbild widget
             AggregatedAnimation2D animation = new AggregatedAnimation2D(null, 8, 0, 60);
