@@ -119,6 +119,11 @@ namespace HauteCuisineTests
             return stage.Drawable2Ds.OfType<T>().First();
         }
 
+        public static Object2D Textured(Stage stage, string asset)
+        {
+            return stage.Drawable2Ds.FirstOrDefault(o => o.FrontTexture.Name == asset);
+        }
+
         /// <summary>
         /// Runs the game's own loop (which reads the real devices) while the script drives X input
         /// through xdotool; the loop ends when done holds, when the game exits, or after a minute.

@@ -13,11 +13,6 @@ namespace HauteCuisineTests
 {
     public class KitchenTests
     {
-        static Object2D Textured(Stage stage, string asset)
-        {
-            return stage.Drawable2Ds.FirstOrDefault(o => o.FrontTexture.Name == asset);
-        }
-
         [Fact]
         public void Kitchen_shows_the_player_and_locks_basket_and_fridge_by_progress()
         {
@@ -27,7 +22,7 @@ namespace HauteCuisineTests
             Assert.Contains(kitchen.Texts2D, t => t.Text == "Tester");
             Assert.False(Harness.Find<WimmelbildStartButton>(kitchen).Clickable);
             Assert.False(Harness.Find<FridgeStartButton>(kitchen).Clickable);
-            Assert.NotNull(Textured(kitchen, "decoration/main menu/chains"));
+            Assert.NotNull(Harness.Textured(kitchen, "decoration/main menu/chains"));
 
             game.CurrentUser.Game1 = 1;
             game.startKitchen(false);
@@ -39,7 +34,7 @@ namespace HauteCuisineTests
             game.startKitchen(false);
             kitchen = (Kitchen)game.StageLayer[1];
             Assert.True(Harness.Find<FridgeStartButton>(kitchen).Clickable);
-            Assert.Null(Textured(kitchen, "decoration/main menu/chains"));
+            Assert.Null(Harness.Textured(kitchen, "decoration/main menu/chains"));
         }
 
         [Fact]

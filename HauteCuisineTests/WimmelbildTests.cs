@@ -118,7 +118,7 @@ namespace HauteCuisineTests
             var game = Harness.Kitchen(1, 0, 0);
             var picture = FirstPlay(game);
             var weiter = Harness.Find<WimmelbildTutorialButton>(game.StageLayer[4]);
-            var panel = game.StageLayer[4].Drawable2Ds.First(o => o.FrontTexture.Name == "tutorialTexts/wimmelTut0");
+            var panel = Harness.Textured(game.StageLayer[4], "tutorialTexts/wimmelTut0");
             Assert.True(weiter.LayerDepth > panel.LayerDepth);
             Harness.StepThrough(game, weiter, 6);
             AssertResumed(game, picture);
